@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace KonsultApp.BusinessObjects
+{
+    public class SurveyData
+    {
+        public List<SurveyDataCell> grid { get; set; }
+    }
+}
