@@ -1021,7 +1021,7 @@ namespace KonsultApp
 
             //alles good then go
 
-            frmProjectData f = new frmProjectData(pid);
+            frmProjectDataInput f = new frmProjectDataInput(pid);
             f.ShowDialog();
 
 
@@ -1476,25 +1476,6 @@ namespace KonsultApp
         private void btnExportProjects_Click(object sender, EventArgs e)
         {
             MessageBox.Show("Function not authorised", "Error");
-        }
-    }
-
-
-
-    /// <summary>
-    /// Combo item for cClientList: _itemString carries the client id as text and _itemData the same
-    /// id as an int.
-    /// </summary>
-    public class itemData
-    {
-        public string _itemString;
-
-        public int _itemData;
-
-        public itemData(string vItemString, int vItemValue, string istring)
-        {
-            _itemString = istring;
-            _itemData = vItemValue;
         }
     }
 }

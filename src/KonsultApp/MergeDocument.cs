@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
-using KonsultApp.Helpers;
+using static KonsultApp.Helpers;
 using KonsultApp.BusinessObjects;
 using KonsultApp.BusinessObjects.DTO;
 

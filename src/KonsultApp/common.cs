@@ -109,11 +109,13 @@ namespace KonsultApp
     }
     public class mydata
     {
+        public string id { get; set; }
         public string sid { get; set; }
         public string siid { get; set; }
         public string question { get; set; }
         public string itype { get; set; }
         public string answer { get; set; }
+        public int row { get; set; }
     }
     public class mydatarow
     {

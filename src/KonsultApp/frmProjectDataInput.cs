@@ -319,7 +319,7 @@ namespace KonsultApp
             string tjs;
             if (til == "value")
             {
-                string x1 = MainForm.jInput(ldgv[4, rowIndex].Value.ToString(), "VALUE INPUT", ldgv[clickedColIndex, rowIndex].Value.ToString(), false).Trim();
+                string x1 = MainForm.jInputBox(ldgv[4, rowIndex].Value.ToString(), "VALUE INPUT", ldgv[clickedColIndex, rowIndex].Value.ToString(), false).Trim();
                 if (!ncSystem.IsValidNumericInput(x1))
                 {
                     MessageBox.Show("Your input: '" + x1 + "' is not a valid value?", "Invalid");
@@ -334,7 +334,7 @@ namespace KonsultApp
             }
             else if (til == "text")
             {
-                string x1 = MainForm.jInput(ldgv[4, rowIndex].Value.ToString(), "TEXT INPUT", ldgv[clickedColIndex, rowIndex].Value.ToString(), true).Trim();
+                string x1 = MainForm.jInputBox(ldgv[4, rowIndex].Value.ToString(), "TEXT INPUT", ldgv[clickedColIndex, rowIndex].Value.ToString(), true).Trim();
                 if (x1 == "") return;
                 ldgv[clickedColIndex, rowIndex].Value = x1;
                 mydata.answer = x1;
@@ -405,7 +405,7 @@ namespace KonsultApp
 
                 if (til.ToLower() == "value")
                 {
-                    string x1 = MainForm.jInput("Value", ldgv[clickedColIndex, rowheader].Value.ToString(),texisting, false).Trim();
+                    string x1 = MainForm.jInputBox("Value", ldgv[clickedColIndex, rowheader].Value.ToString(),texisting, false).Trim();
                     if (x1 == "" || x1 == texisting) return;
 
                     if (!ncSystem.IsValidNumericInput(x1))
@@ -423,7 +423,7 @@ namespace KonsultApp
                 if (til.ToLower() == "text")
                 {
                     texisting = mydatacell.data;
-                    string x1 = MainForm.jInput("Text", ldgv[clickedColIndex, rowheader].Value.ToString(),texisting, true).Trim();
+                    string x1 = MainForm.jInputBox("Text", ldgv[clickedColIndex, rowheader].Value.ToString(),texisting, true).Trim();
                     if (x1 == "" || x1 == texisting) return;
                     mydatacell.data = x1;
                     ldgv[clickedColIndex, rowIndex].Tag = mydatacell;
@@ -620,7 +620,7 @@ namespace KonsultApp
 
 
 
-                    if (MainForm.xuser.name.ToLower() != "devadmin")
+                    if (MainForm.xuser.ToLower() != "devadmin")
                     {
                         llg.Columns[0].Visible = false;
                         llg.Columns[1].Visible = false;

@@ -266,6 +266,38 @@ namespace KonsultApp
             }
         }
 
+        public static bool IsValidNumericInput(string What) //true for a number such as 12.5 or -3
+        {
+            return decimal.TryParse(What, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out decimal result);
+        }
+
+        public static string OpenInExcel(DataGridView dgv, bool lheaders, string ltitle, ProgressBar PB, Label lstatus) //grid to CSV in c:\temp, opened with Excel .. the file name
+        {
+            if (!(Directory.Exists("c:\\temp"))) Directory.CreateDirectory("C:\\temp");
+            string tempfile = "C:\\temp\\" + string.Join("_", ltitle.Split(Path.GetInvalidFileNameChars())) + ".csv";
+            StringBuilder sb = new StringBuilder();
+            List<int> cols = new List<int>();
+            for (int i = 0; i < dgv.ColumnCount; i++) if (dgv.Columns[i].Visible) cols.Add(i);
+            if (lheaders) sb.AppendLine(string.Join(",", cols.Select(i => CsvField(dgv.Columns[i].HeaderText))));
+            if (PB != null) { PB.Value = 0; PB.Maximum = dgv.RowCount + 1; }
+            for (int r = 0; r < dgv.RowCount; r++)
+            {
+                sb.AppendLine(string.Join(",", cols.Select(i => CsvField(dgv[i, r].Value == null ? "" : dgv[i, r].Value.ToString()))));
+                if (PB != null) PB.Value = r + 1;
+                if (lstatus != null) lstatus.Text = (r + 1).ToString() + " / " + dgv.RowCount.ToString();
+            }
+            File.WriteAllText(tempfile, sb.ToString());
+            if (PB != null) PB.Value = PB.Maximum;
+            Process.Start(tempfile);
+            return tempfile;
+        }
+
+        private static string CsvField(string S)
+        {
+            if (S.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) == -1) return S;
+            return "\"" + S.Replace("\"", "\"\"") + "\"";
+        }
+
         public static string EncryptString(string plainText, bool useURLCoding)
         {
             byte[] encrypted;

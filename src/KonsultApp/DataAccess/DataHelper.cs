@@ -8,7 +8,6 @@ using ServiceStack.OrmLite;
 using System.Data;
 using System.Data.SqlClient;
 using ServiceStack;
-using RenlaLio.Services;
 
 namespace KonsultApp.DataAccess
 {

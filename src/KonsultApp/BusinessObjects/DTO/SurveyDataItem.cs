@@ -19,6 +19,7 @@ namespace KonsultApp.BusinessObjects.DTO
         public string Question { get; set; }
         public string ObjectType { get; set; }
         public string Data { get; set; }
+        public int? RowIndex { get; set; }
 
         [Ignore]
         public List<SurveyData> surveyDatas

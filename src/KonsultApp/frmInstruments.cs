@@ -1,0 +1,11 @@
+// PLACEHOLDER: to be replaced by the real form
+using System.Windows.Forms;
+
+namespace KonsultApp
+{
+    public class frmInstruments : Form
+    {
+        
+        public frmInstruments() { }
+    }
+}
