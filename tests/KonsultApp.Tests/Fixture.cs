@@ -1,0 +1,130 @@
+// Shared by every test class ([Collection("Konsult")], so they run one after another):
+// - a working folder laid out as the program runs (C:/temp and a link c: -> C:, MONO_IOMAP=all),
+// - the web service stand-in on a free port, the settings pointed at it, logged in as admin,
+// - Ui: answers every modal MessageBox (recording caption and text) and hands other modal
+//   forms to Ui.OnDialog, so handlers run as the program runs them without a person.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using KonsultApp;
+using Xunit;
+
+namespace KonsultApp.Tests
+{
+    [CollectionDefinition("Konsult")]
+    public class KonsultCollection : ICollectionFixture<ServiceFixture> { }
+
+    public class ServiceFixture : IDisposable
+    {
+        public readonly KonsultService.Service Service;
+        public readonly string Folder;
+        public readonly int Port;
+
+        public ServiceFixture()
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "konsult-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(Folder, "C:", "temp"));
+            Process.Start("ln", "-s C: \"" + Path.Combine(Folder, "c:") + "\"").WaitForExit();
+            Directory.SetCurrentDirectory(Folder);
+
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Service = new KonsultService.Service(Port, Path.Combine(Folder, "konsult-data.json"));
+            Service.Start();
+
+            Properties.Settings.Default.webSrvURL = "http://127.0.0.1:" + Port + "/";
+            Properties.Settings.Default.smsURL = "http://127.0.0.1:" + Port + "/sms/";
+            Login("admin", "admin");
+            Ui.Start();
+        }
+
+        public static bool Login(string user, string password)
+        {
+            MainForm.xuser = user;
+            MainForm.xpwd = password;
+            WebserviceHelper.DisconnectClient();
+            return WebserviceHelper.GetClient();
+        }
+
+        public void Dispose()
+        {
+            Ui.Stop();
+            Service.Stop();
+            // let the forms' finalizers run while the display is still there
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                try { f.Dispose(); } catch (Exception) { } // a grid raises SelectionChanged while it is torn down
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+    }
+
+    public static class Ui
+    {
+        /// <summary>"caption: text" of every message box shown, oldest first.</summary>
+        public static readonly List<string> Messages = new List<string>();
+        /// <summary>The answer given to message boxes (Yes also closes an OK box).</summary>
+        public static DialogResult Answer = DialogResult.Yes;
+        /// <summary>Called on the form's own thread for a modal form that is not a message box.</summary>
+        public static Action<Form> OnDialog;
+        static System.Threading.Timer timer;
+        static readonly FieldInfo msgText = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)
+            .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        public static void Start()
+        {
+            timer = new System.Threading.Timer(_ => Scan(), null, 100, 100);
+        }
+
+        public static void Stop()
+        {
+            timer.Dispose();
+        }
+
+        /// <summary>The last message shown, or "" when none.</summary>
+        public static string Last => Messages.Count == 0 ? "" : Messages[Messages.Count - 1];
+
+        static readonly HashSet<Form> handled = new HashSet<Form>();
+
+        static void Scan()
+        {
+            Form[] forms;
+            try { forms = Application.OpenForms.Cast<Form>().ToArray(); } catch (InvalidOperationException) { return; }
+            foreach (Form f in forms)
+            {
+                if (!f.Modal || !f.Visible || !f.IsHandleCreated) continue;
+                lock (handled) if (!handled.Add(f)) continue;
+                f.BeginInvoke((Action)(() =>
+                {
+                    if (msgText.DeclaringType.IsInstanceOfType(f))
+                    {
+                        lock (Messages) Messages.Add(f.Text + ": " + msgText.GetValue(f));
+                        f.DialogResult = Answer;
+                    }
+                    else if (OnDialog != null) OnDialog(f);
+                    else f.DialogResult = DialogResult.Cancel;
+                }));
+            }
+        }
+
+        /// <summary>Calls a form's private handler, e.g. Click(form, "btnSave_Click").</summary>
+        public static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public)
+                .Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>A private field of a form, e.g. Get&lt;TextBox&gt;(form, "txtName").</summary>
+        public static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+        }
+    }
+}
