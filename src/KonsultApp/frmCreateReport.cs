@@ -64,8 +64,8 @@ namespace KonsultApp
             // file named after the project number
             vProjectData pno = projectData.Find(x => x.TTable == "Project" && x.VVariable == "ProjectNumber");
             string name = (pno == null || string.IsNullOrEmpty(pno.VValue)) ? pid.ToString() : pno.VValue;
-            if (!Directory.Exists("c:\\temp")) Directory.CreateDirectory("C:\\temp");
-            string reportfile = "c:\\temp\\" + string.Join("_", name.Split(Path.GetInvalidFileNameChars())) + ".docx";
+            string reportfile = Path.GetFullPath("c:\\temp\\" + string.Join("_", name.Split(Path.GetInvalidFileNameChars())) + ".docx");
+            Directory.CreateDirectory(Path.GetDirectoryName(reportfile));
 
             this.Cursor = Cursors.WaitCursor;
             try
