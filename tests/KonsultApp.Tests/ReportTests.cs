@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DocumentFormat.OpenXml;
@@ -46,10 +45,9 @@ namespace KonsultApp.Tests
             string refusal = "";
             Ui.OnDialog = f =>
             {
-                if (!(f is frmCreateReport)) { PickFile(f, Path.GetFullPath(template)); return; }
                 Ui.Click(f, "btnCreate_Click");
                 refusal = Ui.Last;
-                Ui.Click(f, "btnBrowse_Click");
+                Ui.Get<TextBox>(f, "txtTemplate").Text = template;
                 Ui.Click(f, "btnCreate_Click");
                 f.Close();
             };
@@ -120,13 +118,6 @@ namespace KonsultApp.Tests
             DataGridViewRow row = g.Rows[Enumerable.Range(0, g.RowCount).First(r => (string)g[1, r].Value == projectNumber)];
             row.Selected = true;
             foreach (DataGridViewRow other in g.SelectedRows.Cast<DataGridViewRow>().Where(x => x != row).ToList()) other.Selected = false;
-        }
-
-        /// <summary>Answers the open-file dialog with the file.</summary>
-        static void PickFile(Form dialog, string file)
-        {
-            dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-            dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
         }
 
         static W.Paragraph Para(params string[] runs)
