@@ -32,7 +32,8 @@ namespace KonsultApp
             xpno = projectNo;
             xclient = client;
             xdetails = details;
-            xfile = exportFile;
+            // the same file where the folder separator is '/' (Mono maps no Windows paths)
+            xfile = exportFile.Replace('\\', Path.DirectorySeparatorChar);
             this.Text = this.Text + "   Project: " + projectNo;
             lblHeader.Text = header;
             lblFN.Text = exportFile;
@@ -47,7 +48,7 @@ namespace KonsultApp
 
         private void btnExport_Click(object sender, EventArgs e)
         {
-            if (!(Directory.Exists("c:\\temp"))) Directory.CreateDirectory("C:\\temp");
+            Directory.CreateDirectory(Path.GetDirectoryName(xfile));
             if (File.Exists(xfile))
             {
                 DialogResult dr = MessageBox.Show("Sure to replace the existing data file?", "EXPORT PROJECT", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -64,7 +65,7 @@ namespace KonsultApp
             this.Cursor = Cursors.Default;
             if (!ok) return;
 
-            MessageBox.Show(ns.ToString() + " Surveys, " + ni.ToString() + " items and " + nd.ToString() + " result items exported to " + xfile, "Success");
+            MessageBox.Show(ns.ToString() + " Surveys, " + ni.ToString() + " items and " + nd.ToString() + " result items exported to " + lblFN.Text, "Success");
         }
         #endregion
 
