@@ -10,7 +10,7 @@ mkdir -p "run/C:/temp"
 cd run
 mono ../stubs/KonsultService/bin/Debug/net48/KonsultService.exe 8085 konsult-data.json &
 service=$!
-trap 'kill $service' EXIT
+trap 'kill $service 2>/dev/null || true' EXIT
 for i in $(seq 50); do (echo > /dev/tcp/127.0.0.1/8085) 2>/dev/null && break; sleep 0.2; done
 app=(env MONO_IOMAP=all mono ../src/KonsultApp/bin/Debug/net48/KonsultApp.exe)
 if [ -z "${DISPLAY:-}" ]; then app=(xvfb-run -a "${app[@]}"); fi

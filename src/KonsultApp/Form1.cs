@@ -461,7 +461,9 @@ namespace KonsultApp
             saveDAT();
 
 
-            Application.Exit();
+            // Application.Exit raises FormClosing again; that nested call must not exit again
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
 
         private void btnShowConfig_Click(object sender, EventArgs e)
@@ -866,6 +868,7 @@ namespace KonsultApp
         /// </summary>
         private void gProjects_SelectionChanged(object sender, EventArgs e)
         {
+            if (gProjects.SelectedCells.Count == 0) return;
             int r = gProjects.SelectedCells[0].RowIndex;
 
             if (gProjects[0, r].Value == null || gProjects[0, r].Value.ToString() == "") return;
