@@ -428,7 +428,10 @@ namespace KonsultApp
 
         private void frmLinkList_Resize(object sender, EventArgs e)
         {
-            // Keeps the column proportions as the anchored grid changes width.
+            // Keeps the column proportions as the anchored grid changes width. Scaling the form
+            // to the screen's font can resize it inside InitializeComponent, before InitGrids has
+            // made the columns.
+            if (gListItems.ColumnCount < 4) return;
             spreadcolumns();
         }
 
