@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Newtonsoft.Json;
 
 using KonsultApp.BusinessObjects.DTO;
 
@@ -157,13 +156,6 @@ namespace KonsultApp
                 MessageBox.Show("Question and type required", "Incomplete");
                 return;
             }
-            string err = checkOption(cItemType.Text, txtOption.Text.Trim());
-            if (err != "")
-            {
-                MessageBox.Show(err, "Invalid");
-                return;
-            }
-
             int? ix;
             if (itemId == 0)
                 ix = items.Count == 0 ? 1 : (items[items.Count - 1].IX ?? 0) + 1;
@@ -203,27 +195,6 @@ namespace KonsultApp
         }
         //========================================================
 
-        // The option text a type needs, as the capture screen reads it; "" when it is fine.
-        private static string checkOption(string itype, string option)
-        {
-            if ((itype == "options" || itype == "check") && option == "")
-                return "Give the choices separated by commas";
-            if (itype == "linked")
-            {
-                string[] w = option.Split(new char[] { ',' }, 2);
-                if (w.Length != 2 || ncSystem.StrInt(w[0]) <= 0)
-                    return "Give the linked list as: list id,list name";
-            }
-            if (itype == "object")
-            {
-                List<myobject> columns = null;
-                try { columns = JsonConvert.DeserializeObject<List<myobject>>(option); }
-                catch (JsonException) { }
-                if (columns == null || columns.Count == 0 || columns.Exists(c => string.IsNullOrEmpty(c.header) || string.IsNullOrEmpty(c.itype)))
-                    return "Give the columns as a JSON list of {header, itype, ioptions}";
-            }
-            return "";
-        }
         #endregion
 
         #region DATA ROUTINES

@@ -1,5 +1,5 @@
 // Shared by every test class ([Collection("Konsult")], so they run one after another):
-// - a working folder laid out as the program runs (C:/temp and a link c: -> C:, MONO_IOMAP=all),
+// - a working folder laid out as the program runs (scripts/start.sh: C:/temp and its links),
 // - the web service stand-in on a free port, the settings pointed at it, logged in as admin,
 // - Ui: answers every modal MessageBox (recording caption and text) and hands other modal
 //   forms to Ui.OnDialog, so handlers run as the program runs them without a person.
@@ -11,6 +11,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using KonsultApp;
 using Xunit;
@@ -30,7 +31,8 @@ namespace KonsultApp.Tests
         {
             Folder = Path.Combine(Path.GetTempPath(), "konsult-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Folder, "C:", "temp"));
-            Process.Start("ln", "-s C: \"" + Path.Combine(Folder, "c:") + "\"").WaitForExit();
+            foreach (var link in new[] { "c:=C:", "c:\\temp=C:/temp", "C:\\temp=C:/temp", "C:\\temp\\temp.txt=C:/temp/temp.txt" })
+                symlink(link.Split('=')[1], Path.Combine(Folder, link.Split('=')[0]));
             Directory.SetCurrentDirectory(Folder);
 
             var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -45,6 +47,9 @@ namespace KonsultApp.Tests
             Login("admin", "admin");
             Ui.Start();
         }
+
+        [DllImport("libc")]
+        static extern int symlink(string target, string link);
 
         public static bool Login(string user, string password)
         {
@@ -119,6 +124,16 @@ namespace KonsultApp.Tests
         {
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public)
                 .Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Click for a handler that ends by opening the file it wrote: Mono 6.8's Process.Start
+        /// cannot hand a document to its application, so that last step fails here.
+        /// </summary>
+        public static void ClickThenOpen(object form, string handler)
+        {
+            try { Click(form, handler); }
+            catch (TargetInvocationException e) when (e.InnerException is System.ComponentModel.Win32Exception) { }
         }
 
         /// <summary>A private field of a form, e.g. Get&lt;TextBox&gt;(form, "txtName").</summary>

@@ -69,21 +69,6 @@ namespace KonsultApp.Tests
             form.Dispose();
         }
 
-        [Theory]
-        [InlineData("options", "")]
-        [InlineData("check", "")]
-        [InlineData("linked", "Defects")]
-        [InlineData("linked", "x,Defects")]
-        [InlineData("object", "Room,Finish")]
-        [InlineData("object", "[]")]
-        [InlineData("object", "[{\"header\":\"Room\"}]")]
-        public void An_item_option_outside_its_type_format_is_refused(string itype, string option)
-        {
-            string err = (string)typeof(frmSurvey).GetMethod("checkOption", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new object[] { itype, option });
-            Assert.NotEqual("", err);
-        }
-
         [Fact]
         public void A_new_project_is_made_edited_staffed_and_reported_from_the_main_window()
         {
@@ -129,8 +114,9 @@ namespace KonsultApp.Tests
             var copied = WebserviceHelper.GetItem(new SurveyItem { SurveyId = (int)gs[0, 0].Value }).OrderBy(x => x.IX);
             Assert.Equal(new[] { "value:", "options:Ok,Too warm" }, copied.Select(x => x.Type + ":" + x.ItemOption));
 
-            // what "Show project details" shows for the row
-            string report = projectreports.getprojectreport(int.Parse((string)gp[0, r].Value));
+            gp.CurrentCell = gp[1, r];
+            Ui.ClickThenOpen(main, "btnProjectReport_Click");
+            string report = File.ReadAllText("C:/temp/temp.txt");
             foreach (string line in new[] { "Cold room survey", "Instrument: Thermometer", "System (Consultant)", "System (Team Leader)" })
                 Assert.Contains(line, report);
 

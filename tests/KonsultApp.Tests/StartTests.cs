@@ -76,7 +76,7 @@ namespace KonsultApp.Tests
 
             var found = WebserviceHelper.GetItem(new Instrument { Id = added.Id });
             Assert.Equal("LX-2", Assert.Single(found).SerialNumber);
-            Assert.Equal(new DateTime(2026, 3, 1), found[0].DateCalibrated.Value.ToLocalTime().Date);
+            Assert.Equal(new DateTime(2026, 3, 1).ToUniversalTime(), found[0].DateCalibrated.Value.ToUniversalTime());
 
             Assert.True(WebserviceHelper.DeleteItem(new Instrument { Id = added.Id }).DeleteStatus);
             Assert.Empty(WebserviceHelper.GetItem(new Instrument { Id = added.Id }));
