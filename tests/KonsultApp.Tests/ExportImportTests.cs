@@ -163,9 +163,7 @@ namespace KonsultApp.Tests
             login.Dispose();
             MainForm main = Application.OpenForms.OfType<MainForm>().Last();
             DataGridView g = Ui.Get<DataGridView>(main, "gProjects");
-            int row = Enumerable.Range(0, g.RowCount).First(r => (string)g[1, r].Value == pno);
-            g.Rows[row].Selected = true;
-            foreach (DataGridViewRow other in g.SelectedRows.Cast<DataGridViewRow>().Where(x => x.Index != row).ToArray()) other.Selected = false;
+            g.CurrentCell = g[1, Enumerable.Range(0, g.RowCount).First(r => (string)g[1, r].Value == pno)];
             return main;
         }
 
