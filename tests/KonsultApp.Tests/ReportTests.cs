@@ -43,8 +43,10 @@ namespace KonsultApp.Tests
 
             MainForm main = OpenMain("P-REP-1");
             string refusal = "";
+            Form dialog = null;
             Ui.OnDialog = f =>
             {
+                dialog = f;
                 Ui.Click(f, "btnCreate_Click");
                 refusal = Ui.Last;
                 Ui.Get<TextBox>(f, "txtTemplate").Text = template;
@@ -52,7 +54,7 @@ namespace KonsultApp.Tests
                 f.Close();
             };
             try { Ui.Click(main, "btnCreateReport_Click"); }
-            finally { Ui.OnDialog = null; main.Hide(); }
+            finally { Ui.OnDialog = null; dialog?.Dispose(); main.Hide(); }
 
             Assert.Equal("Invalid: Select a template please", refusal);
             Assert.StartsWith("Finish: Report saved as ", Ui.Last);
@@ -115,9 +117,7 @@ namespace KonsultApp.Tests
         static void Select(MainForm main, string projectNumber)
         {
             DataGridView g = Ui.Get<DataGridView>(main, "gProjects");
-            DataGridViewRow row = g.Rows[Enumerable.Range(0, g.RowCount).First(r => (string)g[1, r].Value == projectNumber)];
-            row.Selected = true;
-            foreach (DataGridViewRow other in g.SelectedRows.Cast<DataGridViewRow>().Where(x => x != row).ToList()) other.Selected = false;
+            g.CurrentCell = g[1, Enumerable.Range(0, g.RowCount).First(r => (string)g[1, r].Value == projectNumber)];
         }
 
         static W.Paragraph Para(params string[] runs)
