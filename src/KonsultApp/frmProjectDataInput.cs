@@ -16,7 +16,7 @@ namespace KonsultApp
         private int inochars = 25;
 
         private Dictionary<string, ListBox> surveyListBoxes;
-        private Dictionary<string, DataGridView> surveyGrids;
+        private Dictionary<string, DataGridView> surveyGrids = new Dictionary<string, DataGridView>();
         private int xpid;
         private string xclient;
         Button btnTestCellSplitting;        
@@ -392,7 +392,8 @@ namespace KonsultApp
             {
                 int rowheader = getheaderrow(ldgv, rowIndex);
                 til = ldgv[clickedColIndex, rowheader].ToolTipText;
-                mydata.itype = til;
+                mydata.itype = "object";
+                mydata.row = ncSystem.StrInt(ldgv[3, rowIndex].ToolTipText);
                 mydata.question = ldgv[clickedColIndex, rowheader].Value.ToString();
                 string tto;
                 if (ldgv[clickedColIndex, rowheader].Tag == null) tto = string.Empty;
@@ -605,6 +606,7 @@ namespace KonsultApp
 
                     }
 
+                    if (minx < 5) minx = 5; // plain items answer in column 5
                     llg.ColumnCount = minx + 1;
 
                     for (int i1 = 0; i1 < llg.RowCount; i1++)
@@ -638,7 +640,6 @@ namespace KonsultApp
                         llg.Columns[i1].Width = (int)columnWidth;
                     }
                     for (int i1 = 0; i1 < llg.ColumnCount; i1++)  llg.Columns[i1].Name = llg.Columns[i1].Width.ToString();
-                    llg[6, 0].Value = "grid=" + llg.Width.ToString();
                     for (int i1 = 0; i1 < llg.RowCount; i1++)
                     {
                         if (llg[2, i1].Value.ToString() == "object")
@@ -1096,6 +1097,13 @@ namespace KonsultApp
                 var temp = dgv.Rows[targetIndex].Cells[i].Value;
                 dgv.Rows[targetIndex].Cells[i].Value = dgv.Rows[rowIndex].Cells[i].Value;
                 dgv.Rows[rowIndex].Cells[i].Value = temp;
+                // the cell's saved data and tooltip move with it
+                temp = dgv.Rows[targetIndex].Cells[i].Tag;
+                dgv.Rows[targetIndex].Cells[i].Tag = dgv.Rows[rowIndex].Cells[i].Tag;
+                dgv.Rows[rowIndex].Cells[i].Tag = temp;
+                string temptip = dgv.Rows[targetIndex].Cells[i].ToolTipText;
+                dgv.Rows[targetIndex].Cells[i].ToolTipText = dgv.Rows[rowIndex].Cells[i].ToolTipText;
+                dgv.Rows[rowIndex].Cells[i].ToolTipText = temptip;
             }
 
             // Select the moved row
