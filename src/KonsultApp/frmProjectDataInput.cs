@@ -334,7 +334,7 @@ namespace KonsultApp
             }
             else if (til == "text")
             {
-                string x1 = MainForm.jInputBox(ldgv[4, rowIndex].Value.ToString(), "TEXT INPUT", ldgv[clickedColIndex, rowIndex].Value.ToString(), true).Trim();
+                string x1 = MainForm.jInputBox(ldgv[4, rowIndex].Value.ToString(), "TEXT INPUT", ((mydatacell)ldgv[clickedColIndex, rowIndex].Tag).data, true).Trim();
                 if (x1 == "") return;
                 ldgv[clickedColIndex, rowIndex].Value = x1;
                 mydata.answer = x1;

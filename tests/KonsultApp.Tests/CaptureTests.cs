@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -27,7 +26,11 @@ namespace KonsultApp.Tests
 
         void AnswerText(string text)
         {
-            answers.Enqueue(d => { var b = (frmInputBox)d; b.InputText = text; b.result = true; b.Close(); });
+            answers.Enqueue(d =>
+            {
+                if (text != null) Ui.Get<TextBox>(d, "txtInput").Text = text;
+                Ui.Click(d, "btnOK_Click");
+            });
         }
 
         void AnswerChoices(string list, params int[] choices)
@@ -117,8 +120,7 @@ namespace KonsultApp.Tests
             foreach (int p in new[] { pid, lacking })
             {
                 int row = Enumerable.Range(0, projects.RowCount).First(r => projects[0, r].Value.ToString() == p.ToString());
-                projects.Rows[row].Selected = true; // as a click does, without leaving the grid unselected
-                foreach (DataGridViewRow other in projects.SelectedRows.Cast<DataGridViewRow>().Where(x => x.Index != row).ToList()) other.Selected = false;
+                projects.CurrentCell = projects[1, row];
                 Ui.Click(main, "btnUpdateSiteData_Click");
                 if (p == pid)
                 {
@@ -161,6 +163,8 @@ namespace KonsultApp.Tests
             Assert.Equal("Glare +", g[5, 3].Value);
             Assert.Equal("1. Glare" + Environment.NewLine + "2. Dust", g[5, 3].ToolTipText);
 
+            AnswerText(null); // OK on the text as it stands keeps all of it
+            Cell(f, g, 5, 1);
             // an option takes one choice: picking a second one replaces the first
             AnswerChoices("lOptions", 0, 2);
             Cell(f, g, 5, 2);
@@ -169,9 +173,8 @@ namespace KonsultApp.Tests
             AnswerChoices("lItems", 1);
             Cell(f, g, 5, 4);
             Assert.Equal(new[] { "1", "0,1" }, preselected.Skip(3));
-            Assert.Equal(new[] { "Poor", "Glare,Dust", b1.ToString() }, WebserviceHelper.GetItem(new SurveyDataItem { Id = ncSystem.StrInt(g[1, 2].Value.ToString()) })
-                .Concat(WebserviceHelper.GetItem(new SurveyDataItem { Id = ncSystem.StrInt(g[1, 3].Value.ToString()) }))
-                .Concat(WebserviceHelper.GetItem(new SurveyDataItem { Id = ncSystem.StrInt(g[1, 4].Value.ToString()) })).Select(d => d.Data));
+            Assert.Equal(new[] { "Hall lights flicker near the door", "Poor", "Glare,Dust", b1.ToString() }, Enumerable.Range(1, 4).Select(r =>
+                WebserviceHelper.GetItem(new SurveyDataItem { Id = ncSystem.StrInt(g[1, r].Value.ToString()) })[0].Data));
             f.Close();
         }
 
@@ -229,8 +232,7 @@ namespace KonsultApp.Tests
             AnswerText("12.5");
             Cell(f, g, 5, 0);
             File.Delete("C:/temp/Lighting.csv");
-            Exception opening = Record.Exception(() => Ui.Click(f, "btnExcel_Click"));
-            Assert.True(opening == null || opening.InnerException is Win32Exception); // no program here opens .csv files
+            Ui.ClickThenOpen(f, "btnExcel_Click");
 
             string[] lines = File.ReadAllLines("C:/temp/Lighting.csv");
             Assert.Equal(g.RowCount + 1, lines.Length);
