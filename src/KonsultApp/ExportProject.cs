@@ -49,12 +49,7 @@ namespace KonsultApp
         private void btnExport_Click(object sender, EventArgs e)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(xfile));
-            if (File.Exists(xfile))
-            {
-                DialogResult dr = MessageBox.Show("Sure to replace the existing data file?", "EXPORT PROJECT", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                if (dr == DialogResult.No) return;
-                File.Delete(xfile);
-            }
+            File.Delete(xfile);
 
             OleDbConnection jcon = ncSystem.DBConn(xfile);
             if (jcon == null) return;

@@ -248,7 +248,7 @@ namespace KonsultApp.Tests
             f.Show();
             Ui.OnDialog = d =>
             {
-                d.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = csv;
+                d.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = csv;
                 d.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
             };
             Ui.Click(f, "btnImportCSV_Click");

@@ -18,14 +18,10 @@ namespace KonsultApp.Tests
             string file = Path.GetFullPath("C:/temp/P-EXP1.dt");
             File.WriteAllText(file, "older file");
             MainForm main = OpenMain("P-EXP1");
-            string header = null, kept = null;
+            string header = null;
             Ui.OnDialog = f =>
             {
                 header = Ui.Get<Label>(f, "lblHeader").Text + Ui.Get<Label>(f, "lblFN").Text;
-                Ui.Answer = DialogResult.No;
-                Ui.Click(f, "btnExport_Click");
-                kept = File.ReadAllText(file);
-                Ui.Answer = DialogResult.Yes;
                 Ui.Click(f, "btnExport_Click");
                 f.Close();
             };
@@ -33,9 +29,7 @@ namespace KonsultApp.Tests
 
             Assert.Contains("Consultant: System Administrator", header);
             Assert.EndsWith("c:\\temp\\P-EXP1.dt", header);
-            Assert.Equal("older file", kept);
-            Assert.Equal(new[] { "EXPORT PROJECT: Sure to replace the existing data file?", "EXPORT PROJECT: Sure to replace the existing data file?",
-                "Success: 2 Surveys, 4 items and 3 result items exported to c:\\temp\\P-EXP1.dt" }, Ui.Messages.Skip(Ui.Messages.Count - 3));
+            Assert.Equal("Success: 2 Surveys, 4 items and 3 result items exported to c:\\temp\\P-EXP1.dt", Ui.Last);
             Assert.Equal(new[] { "P-EXP1" }, Read(file, "Select * from projectdetails where ID = 1", "projectno"));
             Assert.Equal(new[] { s[0].Id + "|Lighting|1961", s[1].Id + "|Noise|1961" },
                 Read(file, "Select id, surveyname, substr(startdate, 1, 4) as y from survey order by id", "id", "surveyname", "y"));

@@ -31,6 +31,8 @@ namespace KonsultApp.Tests
         {
             Folder = Path.Combine(Path.GetTempPath(), "konsult-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Folder, "C:", "temp"));
+            // Mono's file dialog opens in the folder it last used, else on the desktop, and complains when that is missing
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             foreach (var link in new[] { "c:=C:", "c:\\temp=C:/temp", "C:\\temp=C:/temp", "C:\\temp\\temp.txt=C:/temp/temp.txt" })
                 symlink(link.Split('=')[1], Path.Combine(Folder, link.Split('=')[0]));
             Directory.SetCurrentDirectory(Folder);
@@ -68,6 +70,7 @@ namespace KonsultApp.Tests
                 try { f.Dispose(); } catch (Exception) { } // a grid raises SelectionChanged while it is torn down
             GC.Collect();
             GC.WaitForPendingFinalizers();
+            Process.Start("rm", "-rf \"" + Folder + "\"").WaitForExit();
         }
     }
 
@@ -102,6 +105,7 @@ namespace KonsultApp.Tests
         {
             Form[] forms;
             try { forms = Application.OpenForms.Cast<Form>().ToArray(); } catch (InvalidOperationException) { return; }
+            lock (handled) handled.RemoveWhere(f => !f.Visible); // a dialog form may be shown again
             foreach (Form f in forms)
             {
                 if (!f.Modal || !f.Visible || !f.IsHandleCreated) continue;
