@@ -1,6 +1,7 @@
 /*
- * Prompt used by MainForm.jInputBox. OK sets result and copies the text to InputText; Cancel
- * leaves result false, so the caller keeps its default. With showlarge the text box is a
+ * Prompt used by MainForm.jInputBox (and, as frmInput, by jInput). OK sets result and
+ * DialogResult.OK and copies the text to InputText; Cancel leaves result false, so the caller
+ * keeps its default. With showlarge the text box is a
  * multi-line box where Enter starts a new line.
  */
 using System;
@@ -40,6 +41,7 @@ namespace KonsultApp
         {
             InputText = txtInput.Text;
             result = true;
+            this.DialogResult = DialogResult.OK;
             this.Close();
         }
 

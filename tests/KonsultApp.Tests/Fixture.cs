@@ -126,8 +126,17 @@ namespace KonsultApp.Tests
         /// <summary>Calls a form's private handler, e.g. Click(form, "btnSave_Click").</summary>
         public static void Click(object form, string handler)
         {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public)
-                .Invoke(form, new object[] { null, EventArgs.Empty });
+            Member(form, t => t.GetMethod(handler, All)).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        const BindingFlags All = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly;
+
+        /// <summary>The member of the form's class or of the class it derives from.</summary>
+        static T Member<T>(object form, Func<Type, T> find) where T : class
+        {
+            for (Type t = form.GetType(); t != null; t = t.BaseType)
+                if (find(t) != null) return find(t);
+            return null;
         }
 
         /// <summary>
@@ -143,7 +152,7 @@ namespace KonsultApp.Tests
         /// <summary>A private field of a form, e.g. Get&lt;TextBox&gt;(form, "txtName").</summary>
         public static T Get<T>(object form, string field)
         {
-            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+            return (T)Member(form, t => t.GetField(field, All)).GetValue(form);
         }
     }
 }
