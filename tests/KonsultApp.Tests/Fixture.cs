@@ -31,6 +31,8 @@ namespace KonsultApp.Tests
         {
             Folder = Path.Combine(Path.GetTempPath(), "konsult-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Folder, "C:", "temp"));
+            // Mono's file dialog opens in the folder it last used, else on the desktop, and complains when that is missing
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             foreach (var link in new[] { "c:=C:", "c:\\temp=C:/temp", "C:\\temp=C:/temp", "C:\\temp\\temp.txt=C:/temp/temp.txt" })
                 symlink(link.Split('=')[1], Path.Combine(Folder, link.Split('=')[0]));
             Directory.SetCurrentDirectory(Folder);
@@ -68,6 +70,7 @@ namespace KonsultApp.Tests
                 try { f.Dispose(); } catch (Exception) { } // a grid raises SelectionChanged while it is torn down
             GC.Collect();
             GC.WaitForPendingFinalizers();
+            Process.Start("rm", "-rf \"" + Folder + "\"").WaitForExit();
         }
     }
 
@@ -102,6 +105,7 @@ namespace KonsultApp.Tests
         {
             Form[] forms;
             try { forms = Application.OpenForms.Cast<Form>().ToArray(); } catch (InvalidOperationException) { return; }
+            lock (handled) handled.RemoveWhere(f => !f.Visible); // a dialog form may be shown again
             foreach (Form f in forms)
             {
                 if (!f.Modal || !f.Visible || !f.IsHandleCreated) continue;
@@ -122,8 +126,17 @@ namespace KonsultApp.Tests
         /// <summary>Calls a form's private handler, e.g. Click(form, "btnSave_Click").</summary>
         public static void Click(object form, string handler)
         {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public)
-                .Invoke(form, new object[] { null, EventArgs.Empty });
+            Member(form, t => t.GetMethod(handler, All)).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        const BindingFlags All = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly;
+
+        /// <summary>The member of the form's class or of the class it derives from.</summary>
+        static T Member<T>(object form, Func<Type, T> find) where T : class
+        {
+            for (Type t = form.GetType(); t != null; t = t.BaseType)
+                if (find(t) != null) return find(t);
+            return null;
         }
 
         /// <summary>
@@ -139,7 +152,7 @@ namespace KonsultApp.Tests
         /// <summary>A private field of a form, e.g. Get&lt;TextBox&gt;(form, "txtName").</summary>
         public static T Get<T>(object form, string field)
         {
-            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+            return (T)Member(form, t => t.GetField(field, All)).GetValue(form);
         }
     }
 }
