@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using KonsultApp.BusinessObjects.DTO;
 using Newtonsoft.Json;
@@ -89,7 +88,7 @@ namespace KonsultApp.Tests
 
         static void Cell(frmProjectDataInput f, DataGridView g, int col, int row, string handler = "Grid_CellClick")
         {
-            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { g, new DataGridViewCellEventArgs(col, row) });
+            Ui.Call(f, handler, g, new DataGridViewCellEventArgs(col, row));
         }
 
         static string Data(DataGridView g, int col, int row) { return ((mydatacell)g[col, row].Tag).data; }
@@ -107,12 +106,7 @@ namespace KonsultApp.Tests
             WebserviceHelper.AddItem(new SurveyItem { SurveyId = noise, Type = "value", Question = "dB(A)", IX = 1 });
             int lacking = NewProject("P-CAP-NOLEAD", false);
 
-            var login = new frmLogin();
-            login.Show();
-            Ui.Get<TextBox>(login, "txtUser").Text = "admin";
-            Ui.Get<TextBox>(login, "txtPassword").Text = "admin";
-            Ui.Click(login, "btnLogin_Click");
-            MainForm main = Application.OpenForms.OfType<MainForm>().Last();
+            MainForm main = Ui.OpenMain();
             DataGridView projects = Ui.Get<DataGridView>(main, "gProjects");
             Dictionary<string, DataGridView> grids = null;
             Ui.OnDialog = d => { if (d is frmProjectDataInput) grids = Ui.Get<Dictionary<string, DataGridView>>(d, "surveyGrids"); d.Close(); };
@@ -134,7 +128,6 @@ namespace KonsultApp.Tests
             Assert.Null(grids);
             Assert.Equal("Rectify in Projectr view: Not each survey has a Consultant and Team Leader linked?", Ui.Last);
             main.Hide();
-            login.Dispose();
         }
 
         [Fact]

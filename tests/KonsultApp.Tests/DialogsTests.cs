@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using KonsultApp.BusinessObjects.DTO;
 using Xunit;
@@ -19,7 +18,7 @@ namespace KonsultApp.Tests
         [Fact]
         public void Client_is_added_then_edited_and_shows_in_the_grid_and_combo_after_a_refresh()
         {
-            MainForm main = OpenMain();
+            MainForm main = Ui.OpenMain();
             Ui.OnDialog = f =>
             {
                 Ui.Get<TextBox>(f, "txtName").Text = "Delta Geotech";
@@ -38,7 +37,7 @@ namespace KonsultApp.Tests
                 Ui.Get<TextBox>(f, "txtName").Text = "Delta Geotechnical";
                 Ui.Click(f, "btnSave_Click");
             };
-            DoubleClick(main, "gClients_CellDoubleClick", 1, RowOf(main, "gClients", 1, "Delta Geotech"));
+            Ui.Call(main, "gClients_CellDoubleClick", null, new DataGridViewCellEventArgs(1, RowOf(main, "gClients", 1, "Delta Geotech")));
             Assert.Equal("Finish: Updated successfully", Ui.Last);
 
             Ui.Click(main, "btnRefreshClients_Click");
@@ -75,7 +74,7 @@ namespace KonsultApp.Tests
         [Fact]
         public void User_is_added_edited_deactivated_and_deleted()
         {
-            MainForm main = OpenMain();
+            MainForm main = Ui.OpenMain();
             Ui.OnDialog = f =>
             {
                 Ui.Get<TextBox>(f, "txtName").Text = "Thandi";
@@ -96,7 +95,7 @@ namespace KonsultApp.Tests
                 Ui.Get<CheckBox>(f, "chkActive").Checked = false;
                 Ui.Click(f, "btnSave_Click");
             };
-            DoubleClick(main, "gUsers_CellDoubleClick", 1, r);
+            Ui.Call(main, "gUsers_CellDoubleClick", null, new DataGridViewCellEventArgs(1, r));
             r = RowOf(main, "gUsers", 4, "thandi");
             Assert.Equal("0821112222", g[3, r].Value);
             Assert.Equal("No", g[6, r].Value);
@@ -108,7 +107,7 @@ namespace KonsultApp.Tests
             Ui.Click(main, "btnDeleteUser_Click");
             Assert.Equal("Success: Deleted user", Ui.Last);
             Assert.Empty(WebserviceHelper.GetItem(new User { Username = "thandi" }));
-            Assert.DoesNotContain("thandi", Column(g, 4));
+            Assert.DoesNotContain("thandi", Ui.Column(g, 4));
             main.Hide();
         }
 
@@ -120,25 +119,25 @@ namespace KonsultApp.Tests
             Enter(f, "Theodolite", "T-100", new DateTime(2026, 1, 15));
             Enter(f, "Anemometer", "A-7", new DateTime(2025, 11, 3));
             DataGridView g = Ui.Get<DataGridView>(f, "gInstruments");
-            Assert.True(Column(g, 1).ToList().IndexOf("Anemometer") < Column(g, 1).ToList().IndexOf("Theodolite"));
+            Assert.True(Ui.Column(g, 1).ToList().IndexOf("Anemometer") < Ui.Column(g, 1).ToList().IndexOf("Theodolite"));
 
-            DoubleClick(f, "gInstruments_CellDoubleClick", 1, Column(g, 1).ToList().IndexOf("Theodolite"));
+            Ui.Call(f, "gInstruments_CellDoubleClick", null, new DataGridViewCellEventArgs(1, Ui.Column(g, 1).ToList().IndexOf("Theodolite")));
             Assert.Equal("T-100", Ui.Get<TextBox>(f, "txtSerial").Text);
             Assert.Equal(new DateTime(2026, 1, 15), Ui.Get<DateTimePicker>(f, "dtCalibrated").Value.Date);
             Ui.Get<TextBox>(f, "txtSerial").Text = "T-200";
             Ui.Click(f, "btnSave_Click");
             Instrument edited = Assert.Single(WebserviceHelper.GetItem(new Instrument { InstrumentName = "Theodolite" }));
             Assert.Equal("T-200", edited.SerialNumber);
-            Assert.Equal("T-200", g[3, Column(g, 1).ToList().IndexOf("Theodolite")].Value);
+            Assert.Equal("T-200", g[3, Ui.Column(g, 1).ToList().IndexOf("Theodolite")].Value);
 
-            g.CurrentCell = g[1, Column(g, 1).ToList().IndexOf("Anemometer")];
+            g.CurrentCell = g[1, Ui.Column(g, 1).ToList().IndexOf("Anemometer")];
             Ui.Click(f, "btnDelete_Click");
             Assert.Equal("DELETE INSTRUMENT: Sure to delete 'Anemometer' ?", Ui.Last);
-            Assert.DoesNotContain("Anemometer", Column(g, 1));
+            Assert.DoesNotContain("Anemometer", Ui.Column(g, 1));
             Assert.Empty(WebserviceHelper.GetItem(new Instrument { InstrumentName = "Anemometer" }));
             f.Dispose();
 
-            MainForm main = OpenMain();
+            MainForm main = Ui.OpenMain();
             Assert.Equal(WebserviceHelper.GetItem(new Instrument()).Count + " Instrumentation", Ui.Get<ToolStripStatusLabel>(main, "SL4").Text);
             main.Hide();
         }
@@ -223,9 +222,9 @@ namespace KonsultApp.Tests
             Ui.Get<TextBox>(f, "txtFinding").Text = "Loose sheets";
             Ui.Get<TextBox>(f, "txtRecommendation").Text = "Fasten";
             Ui.Click(f, "btnSubmit_Click_1");
-            Assert.Equal(new[] { "R1" }, Column(g, 1));
+            Assert.Equal(new[] { "R1" }, Ui.Column(g, 1));
 
-            DoubleClick(f, "gListItems_CellDoubleClick", 1, 0);
+            Ui.Call(f, "gListItems_CellDoubleClick", null, new DataGridViewCellEventArgs(1, 0));
             Ui.Get<TextBox>(f, "txtFinding").Text = "Loose roof sheets";
             Ui.Click(f, "btnSubmit_Click_1");
             Assert.Equal("Loose roof sheets", g[2, 0].Value);
@@ -248,25 +247,13 @@ namespace KonsultApp.Tests
             f.Show();
             Ui.OnDialog = d =>
             {
-                d.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = csv;
-                d.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                Ui.PickFile(d, csv);
             };
             Ui.Click(f, "btnImportCSV_Click");
             Assert.Equal("IMPORT ITEMS: Sure to import 4 items to selected Wall defects ?", Ui.Last);
-            Assert.Equal(new[] { "W1", "W2", "W3" }, Column(Ui.Get<DataGridView>(f, "gListItems"), 1));
+            Assert.Equal(new[] { "W1", "W2", "W3" }, Ui.Column(Ui.Get<DataGridView>(f, "gListItems"), 1));
             Assert.Equal(3, WebserviceHelper.GetItem(new LinkedListItem { LinkedListId = list.Id }).Count);
             f.Dispose();
-        }
-
-        static MainForm OpenMain()
-        {
-            var login = new frmLogin();
-            login.Show();
-            Ui.Get<TextBox>(login, "txtUser").Text = "admin";
-            Ui.Get<TextBox>(login, "txtPassword").Text = "admin";
-            Ui.Click(login, "btnLogin_Click");
-            login.Dispose();
-            return Application.OpenForms.OfType<MainForm>().Last();
         }
 
         /// <summary>The next input box gets this text and OK.</summary>
@@ -289,20 +276,9 @@ namespace KonsultApp.Tests
             Ui.Click(f, "btnSave_Click");
         }
 
-        static void DoubleClick(Form f, string handler, int column, int row)
-        {
-            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(f, new object[] { null, new DataGridViewCellEventArgs(column, row) });
-        }
-
-        static string[] Column(DataGridView g, int column)
-        {
-            return Enumerable.Range(0, g.RowCount).Select(r => g[column, r].Value?.ToString()).ToArray();
-        }
-
         static int RowOf(MainForm main, string grid, int column, string value)
         {
-            return Array.IndexOf(Column(Ui.Get<DataGridView>(main, grid), column), value);
+            return Array.IndexOf(Ui.Column(Ui.Get<DataGridView>(main, grid), column), value);
         }
     }
 }

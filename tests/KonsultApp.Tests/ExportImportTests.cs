@@ -17,7 +17,7 @@ namespace KonsultApp.Tests
             Survey[] s = Seed("P-EXP1");
             string file = Path.GetFullPath("C:/temp/P-EXP1.dt");
             File.WriteAllText(file, "older file");
-            MainForm main = OpenMain("P-EXP1");
+            MainForm main = Ui.OpenMain("P-EXP1");
             string header = null;
             Ui.OnDialog = f =>
             {
@@ -51,12 +51,12 @@ namespace KonsultApp.Tests
             ncSystem.DBExec(con, "Insert into surveydataitem (surveyid, surveyitemid, question, objecttype, data) select -1, surveyitemid, question, objecttype, '75' from surveydataitem where data = '60'");
             con.Close();
 
-            MainForm main = OpenMain("P-IMP1");
+            MainForm main = Ui.OpenMain("P-IMP1");
             bool enabled = false;
             string listing = null, noiseAfterComplete = null;
             Ui.OnDialog = f =>
             {
-                if (!(f is frmImportData)) { PickFile(f, file); return; }
+                if (!(f is frmImportData)) { Ui.PickFile(f, file); return; }
                 Ui.Click(f, "btnBrowse_Click");
                 enabled = Ui.Get<Button>(f, "btnImportNow").Enabled;
                 listing = string.Join("\n", Ui.Get<ListBox>(f, "lResults").Items.Cast<object>());
@@ -95,7 +95,7 @@ namespace KonsultApp.Tests
         {
             Survey[] s = Seed("P-IMP2");
             string file = Export(s[0].ProjectId.Value, "P-IMP2");
-            Ui.OnDialog = f => PickFile(f, file);
+            Ui.OnDialog = f => Ui.PickFile(f, file);
             try
             {
                 var other = new frmImportData(Seed("P-IMP3")[0].ProjectId.Value, "P-IMP3");
@@ -145,27 +145,6 @@ namespace KonsultApp.Tests
             Ui.Click(f, "btnExport_Click");
             f.Dispose();
             return Path.GetFullPath("C:/temp/" + pno + ".dt");
-        }
-
-        static MainForm OpenMain(string pno)
-        {
-            var login = new frmLogin();
-            login.Show();
-            Ui.Get<TextBox>(login, "txtUser").Text = "admin";
-            Ui.Get<TextBox>(login, "txtPassword").Text = "admin";
-            Ui.Click(login, "btnLogin_Click");
-            login.Dispose();
-            MainForm main = Application.OpenForms.OfType<MainForm>().Last();
-            DataGridView g = Ui.Get<DataGridView>(main, "gProjects");
-            g.CurrentCell = g[1, Enumerable.Range(0, g.RowCount).First(r => (string)g[1, r].Value == pno)];
-            return main;
-        }
-
-        /// <summary>Answers the open-file dialog with the file.</summary>
-        static void PickFile(Form dialog, string file)
-        {
-            dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-            dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
         }
 
         static string Answers(Survey s) =>

@@ -126,7 +126,7 @@ namespace KonsultApp.Tests
         /// <summary>Calls a form's private handler, e.g. Click(form, "btnSave_Click").</summary>
         public static void Click(object form, string handler)
         {
-            Member(form, t => t.GetMethod(handler, All)).Invoke(form, new object[] { null, EventArgs.Empty });
+            Call(form, handler, null, EventArgs.Empty);
         }
 
         const BindingFlags All = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly;
@@ -137,6 +137,44 @@ namespace KonsultApp.Tests
             for (Type t = form.GetType(); t != null; t = t.BaseType)
                 if (find(t) != null) return find(t);
             return null;
+        }
+
+        /// <summary>Calls a form's private handler with its arguments, e.g. a grid cell's.</summary>
+        public static void Call(object form, string handler, params object[] args)
+        {
+            Member(form, t => t.GetMethod(handler, All)).Invoke(form, args);
+        }
+
+        /// <summary>Logs in through the login form and gives the main window, with the project row selected.</summary>
+        public static MainForm OpenMain(string projectNumber = null)
+        {
+            var login = new frmLogin();
+            login.Show();
+            Get<TextBox>(login, "txtUser").Text = "admin";
+            Get<TextBox>(login, "txtPassword").Text = "admin";
+            Click(login, "btnLogin_Click");
+            login.Dispose();
+            MainForm main = Application.OpenForms.OfType<MainForm>().Last();
+            if (projectNumber != null) SelectProject(main, projectNumber);
+            return main;
+        }
+
+        public static void SelectProject(MainForm main, string projectNumber)
+        {
+            DataGridView g = Get<DataGridView>(main, "gProjects");
+            g.CurrentCell = g[1, Array.IndexOf(Column(g, 1), projectNumber)];
+        }
+
+        /// <summary>Answers an open-file dialog with the file.</summary>
+        public static void PickFile(Form dialog, string file)
+        {
+            dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+        }
+
+        public static string[] Column(DataGridView g, int column)
+        {
+            return Enumerable.Range(0, g.RowCount).Select(r => g[column, r].Value?.ToString()).ToArray();
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using KonsultApp.BusinessObjects.DTO;
 using Xunit;
@@ -24,7 +23,7 @@ namespace KonsultApp.Tests
                 { "Rooms", "object", "[{\"header\":\"Room\",\"itype\":\"text\",\"ioptions\":[]},{\"header\":\"Finish\",\"itype\":\"options\",\"ioptions\":[\"Good\",\"Poor\"]}]" } };
             int tid = 0;
 
-            MainForm main = OpenMain();
+            MainForm main = Ui.OpenMain();
             Dialog<frmSurvey>(() => Ui.Click(main, "btnTemplates_Click_1"), f =>
             {
                 Ui.Get<TextBox>(f, "txtTitle").Text = "Office audit";
@@ -40,7 +39,7 @@ namespace KonsultApp.Tests
                 }
 
                 // edit the check item, then rename the template
-                Call(f, "gItems_CellDoubleClick", null, new DataGridViewCellEventArgs(2, 3));
+                Ui.Call(f, "gItems_CellDoubleClick", null, new DataGridViewCellEventArgs(2, 3));
                 Ui.Get<TextBox>(f, "txtOption").Text = "Dust,Noise,Heat";
                 Ui.Click(f, "btnSaveItem_Click");
                 Ui.Get<TextBox>(f, "txtTitle").Text = "Office audit 2";
@@ -76,7 +75,7 @@ namespace KonsultApp.Tests
             SurveyTemplate t = Template("Cold room survey");
             WebserviceHelper.AddItem(new Instrument { InstrumentName = "Thermometer", InstrumentType = "Digital", SerialNumber = "TH-7" });
 
-            MainForm main = OpenMain();
+            MainForm main = Ui.OpenMain();
             ToolStripComboBox clients = Ui.Get<ToolStripComboBox>(main, "cClientList");
             clients.SelectedIndex = clients.Items.Cast<itemData>().ToList().FindIndex(x => x._itemData == client.Id);
             Dialog<frmProject>(() => Ui.Click(main, "btnNewProject_Click"), f =>
@@ -90,7 +89,7 @@ namespace KonsultApp.Tests
             int r = Enumerable.Range(0, gp.RowCount).Single(i => (string)gp[1, i].Value == "DF-001");
             Assert.Equal("Delta Foods", gp[2, r].Value);
 
-            Dialog<frmProject>(() => Call(main, "gProjects_CellDoubleClick", null, new DataGridViewCellEventArgs(1, r)), f =>
+            Dialog<frmProject>(() => Ui.Call(main, "gProjects_CellDoubleClick", null, new DataGridViewCellEventArgs(1, r)), f =>
             {
                 Ui.Get<TextBox>(f, "txtPONumber").Text = "PO-2";
                 Ui.Click(f, "btnSave_Click");
@@ -121,7 +120,7 @@ namespace KonsultApp.Tests
                 Assert.Contains(line, report);
 
             Form opened = null;
-            Dialog<Form>(() => Call(main, "gProjects_CellDoubleClick", null, new DataGridViewCellEventArgs(2, r)), f => opened = f);
+            Dialog<Form>(() => Ui.Call(main, "gProjects_CellDoubleClick", null, new DataGridViewCellEventArgs(2, r)), f => opened = f);
             Assert.IsType<frmClient>(opened);
             main.Hide();
         }
@@ -183,17 +182,6 @@ namespace KonsultApp.Tests
             return t;
         }
 
-        static MainForm OpenMain()
-        {
-            var login = new frmLogin();
-            login.Show();
-            Ui.Get<TextBox>(login, "txtUser").Text = "admin";
-            Ui.Get<TextBox>(login, "txtPassword").Text = "admin";
-            Ui.Click(login, "btnLogin_Click");
-            login.Dispose();
-            return Application.OpenForms.OfType<MainForm>().Last();
-        }
-
         // Opens a modal form through the program, lets act work on it, then closes it.
         static void Dialog<T>(Action open, Action<T> act) where T : Form
         {
@@ -205,11 +193,6 @@ namespace KonsultApp.Tests
             };
             try { open(); } finally { Ui.OnDialog = null; }
             if (failure != null) throw new Exception("In the dialog", failure);
-        }
-
-        static void Call(object form, string handler, params object[] args)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
         static void Pick(ComboBox c, string text)

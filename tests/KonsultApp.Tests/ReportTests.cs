@@ -41,7 +41,7 @@ namespace KonsultApp.Tests
                     new W.SectionProperties(new W.HeaderReference { Type = W.HeaderFooterValues.Default, Id = part.GetIdOfPart(header) })));
             }
 
-            MainForm main = OpenMain("P-REP-1");
+            MainForm main = Ui.OpenMain("P-REP-1");
             string refusal = "";
             Form dialog = null;
             Ui.OnDialog = f =>
@@ -76,11 +76,11 @@ namespace KonsultApp.Tests
             NewProjectSurvey("P-REP-2", null);
             NewProjectSurvey("P-REP-3", new DateTime(1961, 1, 1));
 
-            MainForm main = OpenMain("P-REP-2");
+            MainForm main = Ui.OpenMain("P-REP-2");
             Ui.Click(main, "btnCreateReport_Click");
             Assert.Equal("Invalid Selection: No surveys linked?", Ui.Last);
 
-            Select(main, "P-REP-3");
+            Ui.SelectProject(main, "P-REP-3");
             Ui.Click(main, "btnCreateReport_Click");
             Assert.Equal("Invalid: Not all surveys have data?", Ui.Last);
             main.Hide();
@@ -99,25 +99,6 @@ namespace KonsultApp.Tests
         {
             var cells = new[] { new { header = "Room", type = "text", data = room }, new { header = "Finding", type = "linked", data = findings } };
             WebserviceHelper.AddItem(new SurveyDataItem { SurveyId = survey.Id, SurveyItemId = item.Id, ObjectType = "object", RowIndex = rowIndex, Data = JsonConvert.SerializeObject(cells) });
-        }
-
-        static MainForm OpenMain(string projectNumber)
-        {
-            var login = new frmLogin();
-            login.Show();
-            Ui.Get<TextBox>(login, "txtUser").Text = "admin";
-            Ui.Get<TextBox>(login, "txtPassword").Text = "admin";
-            Ui.Click(login, "btnLogin_Click");
-            login.Dispose();
-            MainForm main = Application.OpenForms.OfType<MainForm>().Last();
-            Select(main, projectNumber);
-            return main;
-        }
-
-        static void Select(MainForm main, string projectNumber)
-        {
-            DataGridView g = Ui.Get<DataGridView>(main, "gProjects");
-            g.CurrentCell = g[1, Enumerable.Range(0, g.RowCount).First(r => (string)g[1, r].Value == projectNumber)];
         }
 
         static W.Paragraph Para(params string[] runs)

@@ -25,9 +25,9 @@ namespace KonsultApp.Tests
             MainForm main = Application.OpenForms.OfType<MainForm>().Last();
             Assert.False(login.Visible);
             Assert.False(File.Exists(ncSystem.GetCurrDir() + "momentum.dat")); // read and removed by the main window
-            Assert.Contains(Rows(main, "gClients", 1), v => v == "Acme Mining");
-            Assert.Contains(Rows(main, "gUsers", 4), v => v == "admin");
-            Assert.Contains(Rows(main, "gProjects", 1), v => v == "P-START");
+            Assert.Contains(Ui.Column(Ui.Get<DataGridView>(main, "gClients"), 1), v => v == "Acme Mining");
+            Assert.Contains(Ui.Column(Ui.Get<DataGridView>(main, "gUsers"), 4), v => v == "admin");
+            Assert.Contains(Ui.Column(Ui.Get<DataGridView>(main, "gProjects"), 1), v => v == "P-START");
             Assert.Equal(WebserviceHelper.GetItem(new Survey()).Count + " Surveys", Ui.Get<ToolStripStatusLabel>(main, "SL3").Text);
             Assert.EndsWith(" Templates", Ui.Get<ToolStripStatusLabel>(main, "SL5").Text);
             Assert.Equal("250 SMS credits", Ui.Get<ToolStripStatusLabel>(main, "SL7").Text);
@@ -93,12 +93,6 @@ namespace KonsultApp.Tests
 
             Assert.StartsWith("error", SMS.gettoken(new settings { smskey = "other", smspwd = account.smspwd }));
             Assert.Equal(0m, SMS.CheckBalance(new settings { smstoken = "unknown" }));
-        }
-
-        static string[] Rows(MainForm main, string grid, int column)
-        {
-            DataGridView g = Ui.Get<DataGridView>(main, grid);
-            return Enumerable.Range(0, g.RowCount).Select(r => g[column, r].Value?.ToString()).ToArray();
         }
     }
 }
