@@ -271,7 +271,7 @@ namespace KonsultApp
             return decimal.TryParse(What, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out decimal result);
         }
 
-        public static string OpenInExcel(DataGridView dgv, bool lheaders, string ltitle, ProgressBar PB, Label lstatus) //grid to CSV in c:\temp, opened with Excel .. the file name
+        public static void OpenInExcel(DataGridView dgv, bool lheaders, string ltitle, ProgressBar PB, Label lstatus) //grid to CSV in c:\temp, opened with Excel
         {
             if (!(Directory.Exists("c:\\temp"))) Directory.CreateDirectory("C:\\temp");
             string tempfile = "C:\\temp\\" + string.Join("_", ltitle.Split(Path.GetInvalidFileNameChars())) + ".csv";
@@ -289,7 +289,6 @@ namespace KonsultApp
             File.WriteAllText(tempfile, sb.ToString());
             if (PB != null) PB.Value = PB.Maximum;
             Process.Start(tempfile);
-            return tempfile;
         }
 
         private static string CsvField(string S)
