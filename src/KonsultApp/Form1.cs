@@ -576,7 +576,7 @@ namespace KonsultApp
                 gProjects[3, i].Value = project.PONumber;
                 gProjects[4, i].Value = project.Purpose;
                 gProjects[5, i].Value = project.Province;
-                gProjects[6, i].Value = project.StartDate.Value.ToString("dd MMM yyyy");
+                gProjects[6, i].Value = project.StartDate?.ToString("dd MMM yyyy");
 
                 gProjects[7, i].Value = ncSystem.jsYN(project.Completed.ToString());
                 gProjects[8, i].Value = project.ClientId;
@@ -617,7 +617,7 @@ namespace KonsultApp
             int r = e.RowIndex;
             int c = e.ColumnIndex;
 
-            if (gProjects.RowCount == 0) return;
+            if (gProjects.RowCount == 0 || r < 0) return;
             if (gProjects[0, r].Value == null) return;
 
             if (c == 1) //project number
@@ -665,7 +665,7 @@ namespace KonsultApp
             int r = e.RowIndex;
             int c = e.ColumnIndex;
 
-            if (gUsers.RowCount == 0) return;
+            if (gUsers.RowCount == 0 || r < 0) return;
             if (gUsers[0, r].Value == null) return;
 
             string id = gUsers[0, r].Value.ToString();
@@ -720,7 +720,7 @@ namespace KonsultApp
                 gUsers[2, i].Value = user.Surname;
                 gUsers[3, i].Value = user.Cell;
                 gUsers[4, i].Value = user.Username;
-                gUsers[5, i].Value = user.Password;
+                gUsers[5, i].Value = "********"; // passwords are not shown
 
                 if (user.Active.Value)
                     gUsers[6, i].Value = "Yes";
@@ -781,7 +781,7 @@ namespace KonsultApp
             int r = e.RowIndex;
             int c = e.ColumnIndex;
 
-            if (gClients.RowCount == 0) return;
+            if (gClients.RowCount == 0 || r < 0) return;
             if (gClients[0, r].Value == null) return;
 
             string id = gClients[0, r].Value.ToString();
@@ -797,8 +797,8 @@ namespace KonsultApp
 
         /// <summary>
         /// Fills gLinkedProjects with the projects of the selected client, and skips while no cell
-        /// is selected or the id cell is empty. Column 5 shows true only when CompletedDate lies
-        /// after the current time. A client missing from the fetched list leaves column 1 empty
+        /// is selected or the id cell is empty. Column 5 shows true once CompletedDate has
+        /// passed. A client missing from the fetched list leaves column 1 empty
         /// through the ?. operator.
         /// </summary>
         private void gClients_SelectionChanged(object sender, EventArgs e)
@@ -833,7 +833,7 @@ namespace KonsultApp
                 gLinkedProjects[2, i].Value = project.Description;
                 gLinkedProjects[3, i].Value = project.Province;
                 gLinkedProjects[4, i].Value = project.StartDate;
-                gLinkedProjects[5, i].Value = project.CompletedDate > System.DateTime.Now;
+                gLinkedProjects[5, i].Value = project.CompletedDate <= System.DateTime.Now;
                 gLinkedProjects.Rows[i].HeaderCell.Value = (i + 1).ToString();
             }
 
@@ -1245,7 +1245,7 @@ namespace KonsultApp
 
 
             //get the selected surveys
-            if (gLinkedSurveys[0, 0].Value == null ||
+            if (gLinkedSurveys.RowCount == 0 || gLinkedSurveys[0, 0].Value == null ||
                 gLinkedSurveys[0, 0].Value.ToString() == "")
             {
                 // Only row 0 is tested here; the loop below checks the date of every row.

@@ -191,6 +191,7 @@ namespace KonsultApp
             this.Name = "frmImportData";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Import field data and overwrite any existing results";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmImportData_FormClosed);
             this.pStatus.ResumeLayout(false);
             this.pStatus.PerformLayout();
             this.ResumeLayout(false);

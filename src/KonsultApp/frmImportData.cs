@@ -65,6 +65,7 @@ namespace KonsultApp
             // Refresh paints the status panel now, because the synchronous work below keeps the UI
             // thread busy until it ends.
             lblStatus.Refresh();
+            if (jconn != null) jconn.Close();
             jconn = ncSystem.DBConn(af);
             // The file's project number comes from the projectdetails row with ID 1; a file
             // without that row is rejected as having the wrong structure.
@@ -165,6 +166,7 @@ namespace KonsultApp
                     if (!fo) fe = false;
                 }
             }
+            if (drS != null) drS.Close();
             // Count number of results in data
             int ne = 0;
             // Counts result rows only for surveys with positive ids; backup versions with negative
@@ -204,12 +206,20 @@ namespace KonsultApp
 
         }//F
 
+        private void frmImportData_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // releases the data file
+            if (j_dr != null) j_dr.Close();
+            if (jconn != null) jconn.Close();
+        }
+
         /// <summary>
         /// Deletes first and then inserts; if a later step fails, the deleted cloud results stay
         /// deleted, and only the rows saved before the failure are present.
         /// </summary>
         private void btnImportNow_Click(object sender, EventArgs e)
         {
+            if (!radComplete.Checked && lSurveys.SelectedItem == null) { MessageBox.Show("Select a survey please", "Invalid"); return; }
             DialogResult de;
             de = MessageBox.Show("Sure to delete any field data and import new field data?", "IMPORT FIELD DATA", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (de == DialogResult.No) return;
@@ -238,7 +248,6 @@ namespace KonsultApp
                     }
                 }//W
             } else {
-                // Requires a selected entry in lSurveys.
                 ue = ((itemData)lSurveys.SelectedItem)._itemData;
                 // A negative id marks a backup version; its _itemString, filled from the note
                 // column, is parsed as the cloud survey id, so an entry with id -7 and note "12"
@@ -291,7 +300,7 @@ namespace KonsultApp
                 MySQL = "Select * from surveydataitem where surveyid = " + ((itemData)lSurveys.SelectedItem)._itemData.ToString();
                 if (j_dr != null) j_dr.Close();
                 j_dr = ncSystem.DBView(jconn, MySQL);
-                string sid = "";
+                string sid = ((itemData)lSurveys.SelectedItem)._itemString;
                 while (j_dr.Read()) {
                     _mD = new mydata();
                     _mD.sid = ((itemData)lSurveys.SelectedItem)._itemString;
@@ -308,8 +317,7 @@ namespace KonsultApp
                         return;
                     }
                     le++;
-                    // sid keeps the last saved row's survey id, so the survey is flagged once
-                    // after the loop.
+                    // The survey is flagged once after the loop, also when it has no rows.
                     sid = _mD.sid;
 
                 }//W

@@ -349,6 +349,7 @@ namespace KonsultApp
                 {
                     LinkedListId = lid
                 });
+            if (outlist == null) return true; // no entries
             foreach (LinkedListItem l in outlist)
             {
                 DeleteObject outitem = WebserviceHelper.DeleteItem<LinkedListItem>(

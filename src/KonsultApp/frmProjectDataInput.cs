@@ -55,7 +55,7 @@ namespace KonsultApp
                 lblPNo.Text = projects[0].ProjectNumber;
 
                 List<Survey> surveys1 = WebserviceHelper.GetItem<Survey>(new Survey { ProjectId = xpid });
-                if (surveys1 != null || surveys1.Count > 0)
+                if (surveys1 != null && surveys1.Count > 0)
                 {
                     for (int i = 0; i < surveys1.Count; i++)
                     {
@@ -351,6 +351,7 @@ namespace KonsultApp
                 frmDataInput fd1 = new frmDataInput(ldgv[2, rowIndex].Value.ToString(), til, tto, texisting);
                 fd1.ShowDialog();
                 string tx = fd1.dataresult.Trim();
+                fd1.Dispose();
                 if (tx == "" || tx == texisting) return;
                 cell.data = tx;
                 ldgv[clickedColIndex, rowIndex].Tag = cell;
@@ -377,6 +378,7 @@ namespace KonsultApp
                 frmListDataSelection fd1 = new frmListDataSelection(listitem, texisting);
                 fd1.ShowDialog();
                 string tx = fd1.result.Trim();
+                fd1.Dispose();
                 if (tx == "" || tx == texisting) return;
 
                 cell.data = tx;
@@ -437,6 +439,7 @@ namespace KonsultApp
                     frmDataInput fd1 = new frmDataInput(ldgv[clickedColIndex, rowheader].Value.ToString(), til, tto, mydatacell.data);
                     fd1.ShowDialog();
                     string tx = fd1.dataresult.Trim();
+                    fd1.Dispose();
                     if (tx == "" || tx == texisting) return;
                     mydatacell.data = tx;
                     ldgv[clickedColIndex, rowIndex].Tag = mydatacell;
@@ -461,6 +464,7 @@ namespace KonsultApp
                     frmListDataSelection fd1 = new frmListDataSelection(listitem, mydatacell.data);
                     fd1.ShowDialog();
                     string tx = fd1.result.Trim();
+                    fd1.Dispose();
                     if (tx == "" || tx == texisting) return;
 
                     mydatacell.data = tx;
@@ -521,7 +525,7 @@ namespace KonsultApp
                     ListBox llb = surveyListBoxes[tsurveyname];
                     llb.Items.Clear();
                     List<SurveyItem> sy1 = WebserviceHelper.GetItem<SurveyItem>(new SurveyItem { SurveyId = id});
-                    if (sy1 != null || sy1.Count > 0)
+                    if (sy1 != null && sy1.Count > 0)
                     {
                         sy1.Sort((p1, p2) => Nullable.Compare(p1.IX, p2.IX));
                         for (int j = 0; j < sy1.Count; j++) {
@@ -1071,7 +1075,7 @@ namespace KonsultApp
                 MessageBox.Show("Cannot delete now??", "Error"); return;
             }
             llg.Rows.RemoveAt(lrow);
-            lrow--;
+            if (lrow >= llg.RowCount || llg[2, lrow - 1].Value.ToString() == "sub") lrow--; // else the next row of the group
             renumberobject(llg, lrow);
 
         }

@@ -42,6 +42,13 @@ namespace KonsultApp.Tests
 
             Ui.Click(main, "btnRefreshClients_Click");
             int r = RowOf(main, "gClients", 1, "Delta Geotechnical");
+            WebserviceHelper.AddItem(new Project { ProjectNumber = "DG-1", ClientId = added.Id, StartDate = DateTime.Today.AddYears(-1), CompletedDate = DateTime.Today.AddDays(-1) });
+            DataGridView gc = Ui.Get<DataGridView>(main, "gClients");
+            gc.CurrentCell = gc[1, r];
+            Ui.Click(main, "gClients_SelectionChanged");
+            Assert.Equal(true, Ui.Get<DataGridView>(main, "gLinkedProjects")[5, 0].Value);
+            foreach (string grid in new[] { "gProjects", "gClients", "gUsers" }) // a header double-click does nothing
+                Ui.Call(main, grid + "_CellDoubleClick", null, new DataGridViewCellEventArgs(1, -1));
             Assert.Equal("011 555 0101", Ui.Get<DataGridView>(main, "gClients")[2, r].Value);
             Assert.Contains("Delta Geotechnical", Ui.Get<ToolStripComboBox>(main, "cClientList").Items.Cast<object>().Select(i => i.ToString()));
             Client edited = WebserviceHelper.GetItem(new Client { Id = added.Id })[0];
@@ -88,6 +95,7 @@ namespace KonsultApp.Tests
             DataGridView g = Ui.Get<DataGridView>(main, "gUsers");
             int r = RowOf(main, "gUsers", 4, "thandi");
             Assert.Equal("Yes", g[6, r].Value);
+            Assert.DoesNotContain("pw1", Ui.Column(g, 5));
 
             Ui.OnDialog = f =>
             {

@@ -64,6 +64,8 @@ namespace KonsultApp.Tests
                 noiseAfterComplete = Answers(s[1]);
                 Ui.Get<RadioButton>(f, "radSurvey").Checked = true;
                 ListBox surveys = Ui.Get<ListBox>(f, "lSurveys");
+                surveys.SelectedItem = null;
+                Ui.Click(f, "btnImportNow_Click");
                 foreach (int id in new[] { s[0].Id.Value, -1 })
                 {
                     surveys.SelectedItem = surveys.Items.Cast<itemData>().First(i => i._itemData == id);
@@ -77,9 +79,9 @@ namespace KonsultApp.Tests
             Assert.Contains("DATA FILE STRUCTURE:", listing);
             Assert.Contains("Total result records: 3\n\nCloud surveys = 2\tData file surveys = 2\nCloud items = 4\tData file items = 4", listing);
             Assert.Equal(new[] { "Finish: Data loaded", "IMPORT FIELD DATA: Sure to delete any field data and import new field data?",
-                "Success: 3 Result items imported to cloud database", "IMPORT FIELD DATA: Sure to delete any field data and import new field data?",
+                "Success: 3 Result items imported to cloud database", "Invalid: Select a survey please", "IMPORT FIELD DATA: Sure to delete any field data and import new field data?",
                 "Success: 2 Result items imported to cloud database", "IMPORT FIELD DATA: Sure to delete any field data and import new field data?",
-                "Success: 1 Result items imported to cloud database" }, Ui.Messages.Skip(Ui.Messages.Count - 7));
+                "Success: 1 Result items imported to cloud database" }, Ui.Messages.Skip(Ui.Messages.Count - 8));
             Assert.Equal("60", noiseAfterComplete);
             Assert.Equal("520," + Row("P1"), Answers(s[0]));
             Assert.Equal("75", Answers(s[1]));
