@@ -484,7 +484,7 @@ namespace KonsultApp
 
                                         }
 
-                                    ReplaceCellValue(tableCell, tableVal.Substring(0, tableVal.Length - 2));
+                                    ReplaceCellValue(tableCell, tableVal.Length < 2 ? tableVal : tableVal.Substring(0, tableVal.Length - 2));
 
                                 }
                                 else if (tableCell.InnerText.Contains("colvalue"))
@@ -511,6 +511,7 @@ namespace KonsultApp
                     }
                     else if (element.InnerText.Contains("<lineend>") == true)
                     {
+                        if (includeRows) { element.Remove(); }
                         break;
                     }
 
@@ -538,7 +539,7 @@ namespace KonsultApp
                 enumDoc.DocumentSettingsPart
                     .AddExternalRelationship("http://schemas.openxmlformats.org/"
                     + "officeDocument/2006/relationships/attachedTemplate",
-                    new Uri(targetFile, UriKind.Absolute));
+                    new Uri(sourceFile, UriKind.Absolute));
 
                 enumDoc.Document.Save();
             }

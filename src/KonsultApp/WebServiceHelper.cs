@@ -126,7 +126,7 @@ namespace KonsultApp
             {
                 if (field.GetValue(request) != null)
                 {
-                    args.Add(field.GetValue(request));
+                    args.Add(Uri.EscapeDataString(field.GetValue(request).ToString()));
                     if (qry.Length > 0) qry += "&";
                     qry += field.Name + "={" + (args.Count() - 1) + "}";
                 }

@@ -612,8 +612,8 @@ new KonsultApp.BusinessObjects.DTO.ProjectTeam
                 i = 0;
                 foreach (var item in li2)
                 {
-                    lname = li3.Where(p => p.Id == item.UserId).FirstOrDefault().Name;
-                    lrole = li4.Where(p => p.Id == item.UserRoleId).FirstOrDefault().Role;
+                    lname = li3?.Where(p => p.Id == item.UserId).FirstOrDefault()?.Name;
+                    lrole = li4?.Where(p => p.Id == item.UserRoleId).FirstOrDefault()?.Role;
                     i++;
                     s = s + i.ToString().PadRight(3) + lname + " (" + lrole + ")" + vbc;
                 }

@@ -118,6 +118,12 @@ namespace KonsultApp.Tests
             string report = File.ReadAllText("C:/temp/temp.txt");
             foreach (string line in new[] { "Cold room survey", "Instrument: Thermometer", "System (Consultant)", "System (Team Leader)" })
                 Assert.Contains(line, report);
+            // a member whose user was deleted since
+            User gone = WebserviceHelper.AddItem(new User { Name = "Gone", Username = "gone", Active = true });
+            WebserviceHelper.AddItem(new ProjectTeam { ProjectId = int.Parse((string)gp[0, r].Value), UserId = gone.Id, UserRoleId = WebserviceHelper.GetItem(new UserRole { Role = "Consultant" })[0].Id });
+            WebserviceHelper.DeleteItem(new User { Id = gone.Id });
+            Ui.ClickThenOpen(main, "btnProjectReport_Click");
+            Assert.Contains("3   (Consultant)", File.ReadAllText("C:/temp/temp.txt"));
 
             Form opened = null;
             Dialog<Form>(() => Ui.Call(main, "gProjects_CellDoubleClick", null, new DataGridViewCellEventArgs(2, r)), f => opened = f);

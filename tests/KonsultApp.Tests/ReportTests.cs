@@ -37,7 +37,7 @@ namespace KonsultApp.Tests
                     Para("Report «ProjectNumber» for «Contact»"),
                     Para("Condition: «Overall condition»"),
                     new W.Table(Row("<tablestart:Rooms>"), Row("No", "Room", "Finding"),
-                        Row("<linestart><IX>", "<colvalue1>", "<colvalue2:LL:LinkedListItem.Finding><lineend>")),
+                        Row("<linestart><IX>", "<colvalue1>", "<colvalue2:LL:LinkedListItem.Finding>", "<colvalue7><colvalue8>"), Row("<lineend>")),
                     new W.SectionProperties(new W.HeaderReference { Type = W.HeaderFooterValues.Default, Id = part.GetIdOfPart(header) })));
             }
 
@@ -49,7 +49,7 @@ namespace KonsultApp.Tests
                 dialog = f;
                 Ui.Click(f, "btnCreate_Click");
                 refusal = Ui.Last;
-                Ui.Get<TextBox>(f, "txtTemplate").Text = template;
+                Ui.Get<TextBox>(f, "txtTemplate").Text = System.IO.Path.GetFullPath(template);
                 Ui.Click(f, "btnCreate_Click");
                 f.Close();
             };
@@ -64,7 +64,7 @@ namespace KonsultApp.Tests
                 Assert.Equal(WordprocessingDocumentType.Document, doc.DocumentType);
                 W.Body body = doc.MainDocumentPart.Document.Body;
                 Assert.Equal(new[] { "Report P-REP-1 for Mrs Smith", "Condition: Good" }, body.Elements<W.Paragraph>().Take(2).Select(p => p.InnerText));
-                Assert.Equal(new[] { "Room findings", "No|Room|Finding", "1|Hall|Cracks", "2|Kitchen|Damp Cracks" },
+                Assert.Equal(new[] { "Room findings", "No|Room|Finding", "1|Hall|Cracks|", "2|Kitchen|Damp Cracks|" },
                     body.Descendants<W.TableRow>().Select(r => string.Join("|", r.Elements<W.TableCell>().Select(c => c.InnerText))));
                 Assert.Equal("Project P-REP-1", doc.MainDocumentPart.HeaderParts.Single().Header.InnerText);
             }

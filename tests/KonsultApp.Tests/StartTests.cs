@@ -15,6 +15,7 @@ namespace KonsultApp.Tests
         {
             Client client = WebserviceHelper.AddItem(new Client { ClientName = "Acme Mining", CompanyId = 1, Active = true });
             WebserviceHelper.AddItem(new Project { ProjectNumber = "P-START", ClientId = client.Id, StartDate = DateTime.Today, Completed = false });
+            WebserviceHelper.AddItem(new Project { ProjectNumber = "P-UNDATED", ClientId = client.Id, Completed = false });
 
             var login = new frmLogin();
             login.Show();
@@ -28,6 +29,7 @@ namespace KonsultApp.Tests
             Assert.Contains(Ui.Column(Ui.Get<DataGridView>(main, "gClients"), 1), v => v == "Acme Mining");
             Assert.Contains(Ui.Column(Ui.Get<DataGridView>(main, "gUsers"), 4), v => v == "admin");
             Assert.Contains(Ui.Column(Ui.Get<DataGridView>(main, "gProjects"), 1), v => v == "P-START");
+            Assert.Contains(Ui.Column(Ui.Get<DataGridView>(main, "gProjects"), 1), v => v == "P-UNDATED");
             Assert.Equal(WebserviceHelper.GetItem(new Survey()).Count + " Surveys", Ui.Get<ToolStripStatusLabel>(main, "SL3").Text);
             Assert.EndsWith(" Templates", Ui.Get<ToolStripStatusLabel>(main, "SL5").Text);
             Assert.Equal("250 SMS credits", Ui.Get<ToolStripStatusLabel>(main, "SL7").Text);
@@ -67,8 +69,9 @@ namespace KonsultApp.Tests
         public void Webservice_items_are_found_by_field_added_updated_and_deleted()
         {
             Instrument added = WebserviceHelper.AddItem(new Instrument { InstrumentName = "Lux meter", SerialNumber = "LX-1", DateCalibrated = new DateTime(2026, 3, 1) });
-            WebserviceHelper.AddItem(new Instrument { InstrumentName = "Noise meter", SerialNumber = "NM-1" });
+            Instrument noise = WebserviceHelper.AddItem(new Instrument { InstrumentName = "Noise & vibration meter", SerialNumber = "NM=1 #2" });
             Assert.True(added.Id > 0);
+            Assert.Equal(noise.Id, Assert.Single(WebserviceHelper.GetItem(new Instrument { InstrumentName = noise.InstrumentName, SerialNumber = noise.SerialNumber })).Id);
 
             added.SerialNumber = "LX-2";
             Instrument updated = WebserviceHelper.AddItem(added);

@@ -88,14 +88,14 @@ namespace KonsultApp.DataAccess
                 bool bInsert = false;
                 bool bInsertDone = false;
                 object d = new object();
-                if (pValue == null || pValue == DBNull.Value || pValue.ToString() == "" || pValue.ToString() == "0")
+                if (pValue == null || pValue == DBNull.Value || pValue.ToString() == "" || pValue.ToString() == "0" || Guid.Empty.Equals(pValue))
                 {
                     bInsert = true;
                     // We Need to reset the PKey to a non-zero number or else Orm Lite will ignore the value 
                     //  When adding
                     if (pKeyType == typeof(string))
                     {
-                        d = "123";
+                        d = Guid.NewGuid().ToString();
                         bInsertDone = true;
                         ModelDefinition<T>.Definition.PrimaryKey.SetValue(item, d);
                     }
@@ -107,7 +107,7 @@ namespace KonsultApp.DataAccess
                     }
                 }
 
-                object newPValue = new object();
+                object newPValue = pValue;
                 if (bInsert)
                 {
                     holding.Insert<T>(item);

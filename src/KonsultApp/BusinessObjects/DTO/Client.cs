@@ -31,7 +31,7 @@ namespace KonsultApp.BusinessObjects.DTO
     {
         public int Compare(Client x, Client y)
         {
-            return x.ClientName.CompareTo(y.ClientName);
+            return string.Compare(x.ClientName, y.ClientName);
         }
     }
 }

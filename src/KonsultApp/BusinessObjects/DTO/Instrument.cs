@@ -24,7 +24,7 @@ namespace KonsultApp.BusinessObjects.DTO
     {
         public int Compare(Instrument x, Instrument y)
         {
-            return x.InstrumentName.CompareTo(y.InstrumentName);
+            return string.Compare(x.InstrumentName, y.InstrumentName);
         }
     }
 

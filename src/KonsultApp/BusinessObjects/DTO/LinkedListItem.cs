@@ -23,7 +23,7 @@ namespace KonsultApp.BusinessObjects.DTO
     {
         public int Compare(LinkedListItem x, LinkedListItem y)
         {
-            return x.Abbreviation.CompareTo(y.Abbreviation);
+            return string.Compare(x.Abbreviation, y.Abbreviation);
         }
     }
 }

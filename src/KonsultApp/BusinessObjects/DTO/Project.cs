@@ -31,7 +31,7 @@ namespace KonsultApp.BusinessObjects.DTO
     {
         public int Compare(Project x, Project y)
         {
-            return y.StartDate.Value.CompareTo(x.StartDate.Value);
+            return Nullable.Compare(y.StartDate, x.StartDate);
         }
     }
 }

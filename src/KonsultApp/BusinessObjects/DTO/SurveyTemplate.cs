@@ -18,7 +18,7 @@ namespace KonsultApp.BusinessObjects.DTO
     {
         public int Compare(SurveyTemplate x, SurveyTemplate y)
         {
-            return x.SurveyTitle.CompareTo(y.SurveyTitle);
+            return string.Compare(x.SurveyTitle, y.SurveyTitle);
         }
     }
 }

@@ -23,9 +23,7 @@ namespace KonsultApp.BusinessObjects.DTO
     {
         public int Compare(SurveyTemplateItem x, SurveyTemplateItem y)
         {
-            if (x.IX > y.IX) return 1;
-            if (x.IX == y.IX) return 0;
-            else return -1;
+            return System.Nullable.Compare(x.IX, y.IX);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace KonsultApp.BusinessObjects.DTO
 	{
 		public int Compare(Survey x, Survey y)
 		{
-			return x.SurveyName.CompareTo(y.SurveyName);
+			return string.Compare(x.SurveyName, y.SurveyName);
 		}
 	}
 }

@@ -41,7 +41,7 @@ namespace KonsultApp.BusinessObjects.DTO
 	{
 		public int Compare(User x, User y)
 		{
-			return x.Name.CompareTo(y.Name);
+			return string.Compare(x.Name, y.Name);
 		}
 	}
 }

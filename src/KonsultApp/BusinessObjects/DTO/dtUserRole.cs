@@ -28,7 +28,7 @@ namespace KonsultApp.BusinessObjects.DTO
 	{
 		public int Compare(UserRole x, UserRole y)
 		{
-			return x.Role.CompareTo(y.Role);
+			return string.Compare(x.Role, y.Role);
 		}
 	}
 }
