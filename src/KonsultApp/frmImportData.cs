@@ -300,6 +300,7 @@ namespace KonsultApp
                 MySQL = "Select * from surveydataitem where surveyid = " + ((itemData)lSurveys.SelectedItem)._itemData.ToString();
                 if (j_dr != null) j_dr.Close();
                 j_dr = ncSystem.DBView(jconn, MySQL);
+                // The survey is flagged once after the loop, also when it has no rows.
                 string sid = ((itemData)lSurveys.SelectedItem)._itemString;
                 while (j_dr.Read()) {
                     _mD = new mydata();
@@ -317,8 +318,6 @@ namespace KonsultApp
                         return;
                     }
                     le++;
-                    // The survey is flagged once after the loop, also when it has no rows.
-                    sid = _mD.sid;
 
                 }//W
                 // save as finished to cloud project
