@@ -68,7 +68,7 @@ namespace KonsultApp.Tests
             Assert.Null(client.newclient.Id);
             client.Dispose();
 
-            var user = new frmU("0");
+            var user = new frmUser("0");
             user.Show();
             Ui.Get<TextBox>(user, "txtName").Text = "Nameless";
             Ui.Click(user, "btnSave_Click");

@@ -13,7 +13,7 @@ using KonsultApp.BusinessObjects.DTO;
 
 namespace KonsultApp
 {
-    public class frmU : Form
+    public class frmUser : Form
     {
         public User newuser = new User() { Id = 0 };
 
@@ -22,7 +22,7 @@ namespace KonsultApp
         /// </summary>
         private User m_user;
 
-        public frmU(string id)
+        public frmUser(string id)
         {
             InitializeComponent();
 
@@ -152,14 +152,14 @@ namespace KonsultApp
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
             this.Controls.Add(this.btnCancel);
             // 
-            // frmU
+            // frmUser
             // 
             this.CancelButton = this.btnCancel;
             this.ClientSize = new Size(490, 405);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "frmU";
+            this.Name = "frmUser";
             this.StartPosition = FormStartPosition.CenterParent;
             this.ResumeLayout(false);
             this.PerformLayout();

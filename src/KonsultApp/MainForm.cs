@@ -656,7 +656,7 @@ namespace KonsultApp
 
 
         /// <summary>
-        /// Opens frmU for the id in hidden column 0. A positive newuser.Id triggers a full reload,
+        /// Opens frmUser for the id in hidden column 0. A positive newuser.Id triggers a full reload,
         /// after which the row with that id is found by string comparison, selected and scrolled
         /// into view.
         /// </summary>
@@ -669,7 +669,7 @@ namespace KonsultApp
             if (gUsers[0, r].Value == null) return;
 
             string id = gUsers[0, r].Value.ToString();
-            frmU f = new frmU(id);
+            frmUser f = new frmUser(id);
             f.ShowDialog();
 
             User u = f.newuser;
@@ -735,9 +735,9 @@ namespace KonsultApp
 
         private void btnNewUser_Click(object sender, EventArgs e)
         {
-            // frmU with id "0" creates a user. Any non-zero Id shows the success message, but only
+            // frmUser with id "0" creates a user. Any non-zero Id shows the success message, but only
             // a positive one reloads the grid and highlights the new row.
-            frmU f = new frmU("0");
+            frmUser f = new frmUser("0");
             f.ShowDialog();
             User u = f.newuser;
 
