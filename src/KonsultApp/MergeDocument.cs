@@ -27,28 +27,25 @@ namespace KonsultApp
             m_projectSurveyDataList = projectSurveyDataList;
         }
 
-        public void GenerateWordDoc(string templatePath, string DestinatePath)
+        public void GenerateWordDoc(string templatePath, string DestinationPath)
         { 
             try
             {
-                dotx2docx(templatePath, DestinatePath);
+                dotx2docx(templatePath, DestinationPath);
             }
             catch (Exception exc)
             {
-                File.Copy(templatePath, DestinatePath, true);
+                File.Copy(templatePath, DestinationPath, true);
             }
 
 
-            using (WordprocessingDocument doc = WordprocessingDocument.Open(DestinatePath, true))
+            using (WordprocessingDocument doc = WordprocessingDocument.Open(DestinationPath, true))
             {
                 //Reading Documnent Paragraphs 
 
-                IEnumerable<DocumentFormat.OpenXml.Wordprocessing.Text> listOfParagraphs = doc.MainDocumentPart.Document.Descendants<DocumentFormat.OpenXml.Wordprocessing.Text>();
+                IEnumerable<Text> listOfTexts = doc.MainDocumentPart.Document.Descendants<Text>();
 
-                //Reading Word document Runs instead of Paragraphs
-
-                IEnumerable<DocumentFormat.OpenXml.Wordprocessing.Run> Run = doc.MainDocumentPart.Document.Descendants<DocumentFormat.OpenXml.Wordprocessing.Run>();
-                DocumentFormat.OpenXml.Wordprocessing.Text lastWP = null; // Previous text
+                Text lastWP = null; // Previous text
                 string lastText = null; // Previous Text variable
 
 
@@ -56,13 +53,12 @@ namespace KonsultApp
 
                 bool found = false;
                 bool foundExtended = false;
-                List<DocumentFormat.OpenXml.Wordprocessing.Text> concatenatedTextList = new List<Text>();
+                List<Text> concatenatedTextList = new List<Text>();
 
-                foreach (DocumentFormat.OpenXml.Wordprocessing.Text text in listOfParagraphs)
+                foreach (Text text in listOfTexts)
                 {
                     foreach (vProjectData compare in m_projectData)
                     {
-                        string VDesignation = compare.VVariable;
                         if (text.Text.Contains("«" + compare.VVariable + "»") || text.Text.Contains("<" + compare.VVariable + ">"))
                         {
                             text.Text = text.Text.Replace("<" + compare.VVariable + ">", compare.VValue + "").Replace("«" + compare.VVariable + "»", compare.VValue + "");
@@ -187,9 +183,9 @@ namespace KonsultApp
                 MainDocumentPart mainPart = doc.MainDocumentPart;
                 foreach (HeaderPart header in mainPart.HeaderParts)
                 {
-                    DocumentFormat.OpenXml.Wordprocessing.Header head1 = header.Header;
-                    IEnumerable<DocumentFormat.OpenXml.Wordprocessing.Text> runs = head1.Descendants<DocumentFormat.OpenXml.Wordprocessing.Text>();
-                    foreach (DocumentFormat.OpenXml.Wordprocessing.Text text in runs)
+                    Header head1 = header.Header;
+                    IEnumerable<Text> texts = head1.Descendants<Text>();
+                    foreach (Text text in texts)
                     {
                         foreach (vProjectData compare in m_projectData)
                         {
@@ -223,11 +219,11 @@ namespace KonsultApp
 
                 //Reading Footer
                 mainPart = doc.MainDocumentPart;
-                foreach (FooterPart header in mainPart.FooterParts)
+                foreach (FooterPart footer in mainPart.FooterParts)
                 {
-                    DocumentFormat.OpenXml.Wordprocessing.Footer head1 = header.Footer;
-                    IEnumerable<DocumentFormat.OpenXml.Wordprocessing.Text> runs = head1.Descendants<DocumentFormat.OpenXml.Wordprocessing.Text>();
-                    foreach (DocumentFormat.OpenXml.Wordprocessing.Text text in runs)
+                    Footer foot1 = footer.Footer;
+                    IEnumerable<Text> texts = foot1.Descendants<Text>();
+                    foreach (Text text in texts)
                     {
                         foreach (vProjectData compare in m_projectData)
                         {
@@ -277,9 +273,9 @@ namespace KonsultApp
                                 foreach (var item in texts)
                                 {
                                     i++;
-                                    run.AppendChild(new DocumentFormat.OpenXml.Wordprocessing.Text(item));
+                                    run.AppendChild(new Text(item));
                                     if (i != texts.Length)
-                                        run.AppendChild(new DocumentFormat.OpenXml.Wordprocessing.Break());
+                                        run.AppendChild(new Break());
                                 }
                             }
                         }
@@ -324,7 +320,6 @@ namespace KonsultApp
                 cell = (TableCell)element;
             }
 
-            int paragraphCnt = cell.Elements<Paragraph>().First().Elements<Run>().Count();
             while (cell.Elements<Paragraph>().First().Elements<Run>().Count() > 1)
             {
 
@@ -341,10 +336,9 @@ namespace KonsultApp
         {
 
             List<Table> tables = doc.MainDocumentPart.Document.Descendants<Table>().ToList();
-            string var = null;
+            string groupvar = null;
             foreach (Table table in tables)
             {
-                int row = 0;
                 int lineno = 0;
                 string surveyName = "";
 
@@ -367,7 +361,7 @@ namespace KonsultApp
 
                         surveyName = element.InnerText.Substring(12, element.InnerText.IndexOf(">") - 12);
                         
-                        var = element.InnerText.Substring(element.InnerText.IndexOf(">") + 1).Replace("<","").Replace(">","");
+                        groupvar = element.InnerText.Substring(element.InnerText.IndexOf(">") + 1).Replace("<","").Replace(">","");
 
                         variableSurveyDatas =
                         m_projectSurveyDataList
@@ -376,13 +370,12 @@ namespace KonsultApp
                         if (variableSurveyDatas.Count > 0)
                         {
 
-                            if(var != "" && variableSurveyDatas[0].surveyDatas[0].grid[TextHelpers.ColValue_GetIndex(var)].header == "GROUP")
-                                firstHeaderValue = variableSurveyDatas[0].surveyDatas[0].grid[TextHelpers.ColValue_GetIndex(var)].data;
+                            if(groupvar != "" && variableSurveyDatas[0].surveyDatas[0].grid[TextHelpers.ColValue_GetIndex(groupvar)].header == "GROUP")
+                                firstHeaderValue = variableSurveyDatas[0].surveyDatas[0].grid[TextHelpers.ColValue_GetIndex(groupvar)].data;
                             else
                                 firstHeaderValue = variableSurveyDatas[0].Question;
 
                             firstRowData = element.CloneNode(true);
-                            var headerRow = firstRowData.CloneNode(true);
 
                             ReplaceCellValue(element, firstHeaderValue);
 
@@ -414,9 +407,9 @@ namespace KonsultApp
                             //Line
                             foreach (SurveyData rowVariable in projectSurveyData.surveyDatas)
                             {
-                                if (firstRowData != null && var != "")
+                                if (firstRowData != null && groupvar != "")
                                 {
-                                    string AddToRowPrev = rowVariable.grid[TextHelpers.ColValue_GetIndex(var)].data;
+                                    string AddToRowPrev = rowVariable.grid[TextHelpers.ColValue_GetIndex(groupvar)].data;
                                     if (AddToRowPrev != firstHeaderValue)
                                     {
                                         var DataRow = firstRowData.CloneNode(true);
@@ -534,14 +527,14 @@ namespace KonsultApp
             using (WordprocessingDocument wordDoc = WordprocessingDocument.Open(mStream, true))
             {
                 wordDoc.ChangeDocumentType(WordprocessingDocumentType.Document);
-                MainDocumentPart enumDoc = wordDoc.MainDocumentPart;
+                MainDocumentPart mainPart = wordDoc.MainDocumentPart;
 
-                enumDoc.DocumentSettingsPart
+                mainPart.DocumentSettingsPart
                     .AddExternalRelationship("http://schemas.openxmlformats.org/"
                     + "officeDocument/2006/relationships/attachedTemplate",
                     new Uri(sourceFile, UriKind.Absolute));
 
-                enumDoc.Document.Save();
+                mainPart.Document.Save();
             }
             File.WriteAllBytes(targetFile, mStream.ToArray());
         }
