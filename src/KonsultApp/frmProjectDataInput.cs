@@ -114,8 +114,8 @@ namespace KonsultApp
 
                 grid.CellDoubleClick += Grid_CellDoubleClick;
                 grid.CellMouseClick += Grid_CellMouseClick;
-                grid.DefaultCellStyle.Font = new System.Drawing.Font("Arial", 12);
-                grid.ColumnHeadersDefaultCellStyle.Font = new System.Drawing.Font("Arial", 12, FontStyle.Bold);
+                grid.DefaultCellStyle.Font = new Font("Arial", 12);
+                grid.ColumnHeadersDefaultCellStyle.Font = new Font("Arial", 12, FontStyle.Bold);
                 grid.ColumnHeadersDefaultCellStyle.BackColor = Color.LightGray;
 
 
@@ -184,8 +184,7 @@ namespace KonsultApp
                 if (itype == "linked")
                 {
                     string[] psplit = (string[])ldgv[i + 4, headerRow].Tag;
-                    string x2 = psplit[1];
-                    ldgv[i + 4, lrow].Value = x2;
+                    ldgv[i + 4, lrow].Value = psplit[1];
                 }
                 ldgv[i + 4, lrow].Tag = ml[i];
                 ldgv[i + 4, lrow].Style.BackColor = Color.LightGreen;
@@ -208,8 +207,7 @@ namespace KonsultApp
                 if (ldgv[i, headerRow].Tag == null) continue;
                 ml.Add((mydatacell)ldgv[i, lrow].Tag);
             }
-            string tjs = JsonConvert.SerializeObject(ml);
-            wsmd.answer = tjs;
+            wsmd.answer = JsonConvert.SerializeObject(ml);
             savedata(wsmd);
         }
 
@@ -221,13 +219,13 @@ namespace KonsultApp
                 SurveyId=ncSystem.StrInt(md.sid),SurveyItemId=ncSystem.StrInt(md.siid),Question=md.question,ObjectType=md.itype,Data=md.answer,
                 RowIndex=md.row
             };
-            SurveyDataItem returnPartenr = WebserviceHelper.AddItem<SurveyDataItem>(sd);
-            if (returnPartenr == null || returnPartenr.Id == null || returnPartenr.Id == 0)
+            SurveyDataItem outitem = WebserviceHelper.AddItem<SurveyDataItem>(sd);
+            if (outitem == null || outitem.Id == null || outitem.Id == 0)
             {
                 MessageBox.Show("Cannot add data?", "Error");
                 return 0;
             }
-            return (int)returnPartenr.Id;
+            return (int)outitem.Id;
         }
         
         private int getnextrowid(DataGridView ldgv, int lrow)
@@ -316,7 +314,6 @@ namespace KonsultApp
             mydata.itype = ldgv[2, rowIndex].Value.ToString();
             mydata.row = 0;
 
-            string tjs;
             if (til == "value")
             {
                 string x1 = MainForm.jInputBox(ldgv[4, rowIndex].Value.ToString(), "VALUE INPUT", ldgv[clickedColIndex, rowIndex].Value.ToString(), false).Trim();
@@ -329,7 +326,6 @@ namespace KonsultApp
                 mydata.answer = x1;
                 savedata(mydata);
                 mydatacell = new mydatacell() { header = ldgv[4, rowIndex].Value.ToString(), type = "value", data = x1 };
-                tjs = JsonConvert.SerializeObject(mydatacell);
                 ldgv[clickedColIndex, rowIndex].Tag = mydatacell;
             }
             else if (til == "text")
@@ -385,7 +381,6 @@ namespace KonsultApp
                 mydata.answer = tx;
                 savedata(mydata);
 
-                tjs = JsonConvert.SerializeObject(cell);
                 ldgv[clickedColIndex, rowIndex].Tag = cell;
                 ldgv[clickedColIndex, rowIndex].ToolTipText = cell.data;
 
@@ -487,8 +482,7 @@ namespace KonsultApp
                 if (ldgv[i, lrow].Tag == null) continue;
                 ml.Add((mydatacell)ldgv[i, lrow].Tag);
             }
-            var tjs = JsonConvert.SerializeObject(ml);
-            return tjs;
+            return JsonConvert.SerializeObject(ml);
         }
 
         private void Grid_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -894,18 +888,15 @@ namespace KonsultApp
 
         private string[] GetTagAsArray(DataGridViewCell cell)
         {
-            string[] x;
             string tag;
             if (cell.Tag == null) tag = string.Empty;
             else if (cell.Tag is String) tag = cell.Tag as string;
             else if (cell.Tag is string[]) tag = String.Join(",", cell.Tag as string[]);
             else tag = cell.Tag.ToString();
-            x = tag.Split(',');
-
-            return x;
+            return tag.Split(',');
         }
 
-        private void insergridrow(DataGridView dgv,int lrow)
+        private void insertgridrow(DataGridView dgv,int lrow)
         {
             int previousheader = getpreviousheaderrow(dgv, lrow);
             dgv.Rows.Insert(lrow + 1, 1);
@@ -927,7 +918,7 @@ namespace KonsultApp
         }
         private int getpreviousheaderrow(DataGridView dgv,int lrow)
         {
-            int nextheader = -1;
+            int previousheader = -1;
             string tstr;
             int j = lrow;
             while (j > 0)
@@ -935,17 +926,17 @@ namespace KonsultApp
                 tstr = dgv[2, j].Value.ToString();
                 if (tstr == "head")
                 {
-                    nextheader = j;
+                    previousheader = j;
                     break;
                 }
                 else if (tstr != "head" && tstr != "object") {
-                    nextheader = j;
+                    previousheader = j;
                     break;
                 }
                 j--;
 
             }
-            return nextheader;
+            return previousheader;
         }
         private int getheaderrow(DataGridView dgv,int lcurrentrow)
         {
