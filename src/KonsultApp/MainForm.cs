@@ -57,7 +57,7 @@ namespace KonsultApp
         {
             InitializeComponent();
             // Appends Application.ProductVersion to the designer title before any data loads.
-            this.Text = this.Text + "  [ version: " + Application.ProductVersion.ToString() + "]";
+            this.Text = this.Text + "  [ version: " + Application.ProductVersion + "]";
             lblStatus.Refresh(); //force re-paint
             whereami += " mainform";
         }
@@ -430,12 +430,12 @@ namespace KonsultApp
             jDAT = jCurrentDir + "main.dat";
 
             string f = jDAT;
-            if (System.IO.File.Exists(f))
-                jLocal = System.IO.File.ReadAllLines(f);
+            if (File.Exists(f))
+                jLocal = File.ReadAllLines(f);
             else
             {
-                System.Array.Resize(ref jLocal, 100);
-                for (int i = 0; i < 100; i++)
+                Array.Resize(ref jLocal, 100);
+                for (int i = 0; i < jLocal.Length; i++)
                 {
                     jLocal[i] = "0";
                 }
@@ -533,8 +533,7 @@ namespace KonsultApp
             if (cClientList.SelectedIndex == -1) return;
 
 
-            string s = ((itemData)cClientList.SelectedItem)._itemString;
-            loadProjects(s);
+            loadProjects(((itemData)cClientList.SelectedItem)._itemString);
         }
 
 
@@ -663,7 +662,6 @@ namespace KonsultApp
         private void gUsers_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             int r = e.RowIndex;
-            int c = e.ColumnIndex;
 
             if (gUsers.RowCount == 0 || r < 0) return;
             if (gUsers[0, r].Value == null) return;
@@ -779,7 +777,6 @@ namespace KonsultApp
         private void gClients_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             int r = e.RowIndex;
-            int c = e.ColumnIndex;
 
             if (gClients.RowCount == 0 || r < 0) return;
             if (gClients[0, r].Value == null) return;
@@ -788,9 +785,7 @@ namespace KonsultApp
 
             frmClient f = new frmClient(id);
             f.ShowDialog();
-            Client m = f.newclient;
-
-            if (m.Id > 0)
+            if (f.newclient.Id > 0)
                 MessageBox.Show("Updated successfully", "Finish");
 
         }
@@ -833,7 +828,7 @@ namespace KonsultApp
                 gLinkedProjects[2, i].Value = project.Description;
                 gLinkedProjects[3, i].Value = project.Province;
                 gLinkedProjects[4, i].Value = project.StartDate;
-                gLinkedProjects[5, i].Value = project.CompletedDate <= System.DateTime.Now;
+                gLinkedProjects[5, i].Value = project.CompletedDate <= DateTime.Now;
                 gLinkedProjects.Rows[i].HeaderCell.Value = (i + 1).ToString();
             }
 
@@ -856,7 +851,7 @@ namespace KonsultApp
             // Writes every jLocal entry as one line, and skips when jDAT is null.
             if (f == null) return;
 
-            System.IO.File.WriteAllLines(f, jLocal);
+            File.WriteAllLines(f, jLocal);
         }
 
 
@@ -923,7 +918,6 @@ namespace KonsultApp
             if (gLinkedSurveys[0, r].Value == null ||
                 gLinkedSurveys[0, r].Value.ToString() == "") return;
 
-            string sid = gLinkedSurveys[0, r].Value.ToString();
 
 
             DialogResult res = MessageBox.Show("Sure to remove the selected user from this project??",
@@ -1058,12 +1052,12 @@ namespace KonsultApp
             }
 
             jsettings = new settings();
-            string all = System.IO.File.ReadAllText(fil);
+            string all = File.ReadAllText(fil);
             all = ncSystem.DecryptString(all, true);
 
-            string[] satellites = all.Split('#');
-            jsettings.smskey = satellites[0];
-            jsettings.smspwd = satellites[1];
+            string[] fields = all.Split('#');
+            jsettings.smskey = fields[0];
+            jsettings.smspwd = fields[1];
             jsettings.smstoken = "";
 
             //now delete settings file:
@@ -1383,7 +1377,7 @@ namespace KonsultApp
             }
             string leader = users[0].Name + " " + users[0].Surname;
 
-            string stuff = "Project No: " + gProjects[1, r].Value.ToString() + Environment.NewLine +
+            string header = "Project No: " + gProjects[1, r].Value.ToString() + Environment.NewLine +
                 "Client: " + gProjects[2, r].Value.ToString() + Environment.NewLine +
                 "PO No: " + gProjects[3, r].Value.ToString() + Environment.NewLine +
                 "Consultant: " + consult + Environment.NewLine +
@@ -1392,9 +1386,9 @@ namespace KonsultApp
             string exportfile = "c:\\temp\\" + gProjects[1, r].Value.ToString() + ".dt";
 
             //alles good then go
-            ExportProject f = new ExportProject(stuff, gProjects[2, r].Value.ToString(),
+            ExportProject f = new ExportProject(header, gProjects[2, r].Value.ToString(),
                 gProjects[1, r].Value.ToString(),
-                stuff, pid, exportfile);
+                header, pid, exportfile);
 
             f.ShowDialog();
 
