@@ -31,7 +31,7 @@ namespace KonsultApp
 
             try
             {
-                User logonUser = client.Post<User>("api/json/reply/auth/credentials", new User { Username = MainForm.xuser, Password = MainForm.xpwd });
+                client.Post<User>("api/json/reply/auth/credentials", new User { Username = MainForm.xuser, Password = MainForm.xpwd });
             }
             catch (WebServiceException ex)
             {

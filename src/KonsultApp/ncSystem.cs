@@ -20,7 +20,6 @@ namespace KonsultApp
         public static OleDbConnection DBConn(string DB) //DB + OleDbConnection ready to use or nothing
         {
             string p;
-            string pp = DB.ToLower();
             p = "PROVIDER=Microsoft.ACE.OLEDB.12.0;Data Source=" + DB;
 
             try
@@ -40,8 +39,7 @@ namespace KonsultApp
             try
             {
                 jcmd = new OleDbCommand(lSQL, jcon);
-                int j;
-                j = jcmd.ExecuteNonQuery();
+                jcmd.ExecuteNonQuery();
             } catch (Exception ex)
             {
                 return ex.Message;
@@ -508,7 +506,7 @@ namespace KonsultApp
 
             if (lp == null || lp.Count != 1)
             {
-                var resultMessage = MessageBox.Show("No data");
+                MessageBox.Show("No data");
                 return "";
             }
 
@@ -521,7 +519,7 @@ namespace KonsultApp
                 );
             if (lo==null || lo.Count!=1)
             {
-                var resultMessage = MessageBox.Show("No data");
+                MessageBox.Show("No data");
                 return "";
             }
 

@@ -52,7 +52,7 @@ namespace KonsultApp.DataAccess
 
         public static List<T> Select<T>(T request) where T : new()
         {
-            using (IDbConnection holding = DbProvider.OpenDbConnection())
+            using (IDbConnection connection = DbProvider.OpenDbConnection())
             {
                 try
                 {
@@ -60,15 +60,15 @@ namespace KonsultApp.DataAccess
                     string searchClause = "";
                     if (buildSelectClause<T>(request, out searchClause, out criteria, false))
                     {
-                        var selectList = holding.Select<T>(searchClause, criteria.ToArray());
-                        System.Diagnostics.Debug.WriteLine(holding.GetLastSql());
+                        var selectList = connection.Select<T>(searchClause, criteria.ToArray());
+                        System.Diagnostics.Debug.WriteLine(connection.GetLastSql());
                         return selectList;
                     }
                     else return null;
                 }
                 catch (Exception ex)
                 {
-                    System.Diagnostics.Debug.WriteLine(holding.GetLastSql());
+                    System.Diagnostics.Debug.WriteLine(connection.GetLastSql());
                     throw ex;
                 }
             }
@@ -78,9 +78,8 @@ namespace KonsultApp.DataAccess
 
         public static void Change<T>(ref T item) where T : new()
         {
-            using (IDbConnection holding = DbProvider.OpenDbConnection())
+            using (IDbConnection connection = DbProvider.OpenDbConnection())
             {
-                string tableName = ModelDefinition<T>.Definition.Alias;
                 Type pKeyType = ModelDefinition<T>.Definition.PrimaryKey.FieldType;
 
                 object pValue = ModelDefinition<T>.Definition.PrimaryKey.GetValue(item);
@@ -110,11 +109,11 @@ namespace KonsultApp.DataAccess
                 object newPValue = pValue;
                 if (bInsert)
                 {
-                    holding.Insert<T>(item);
-                    System.Diagnostics.Debug.WriteLine(holding.GetLastSql());
+                    connection.Insert<T>(item);
+                    System.Diagnostics.Debug.WriteLine(connection.GetLastSql());
                     if (bAutoIncrement)
                     {
-                        newPValue = holding.GetLastInsertId();
+                        newPValue = connection.GetLastInsertId();
                         ModelDefinition<T>.Definition.PrimaryKey.SetValue(item, newPValue);
                     }
                     if (bInsertDone)
@@ -124,8 +123,8 @@ namespace KonsultApp.DataAccess
                 }
                 else
                 {
-                    holding.Update<T>(item);
-                    System.Diagnostics.Debug.WriteLine(holding.GetLastSql());
+                    connection.Update<T>(item);
+                    System.Diagnostics.Debug.WriteLine(connection.GetLastSql());
                     newPValue = pValue;
                 }
                 ModelDefinition<T>.Definition.PrimaryKey.SetValue(item, newPValue);
@@ -137,11 +136,11 @@ namespace KonsultApp.DataAccess
             bool bRetVal = false;
             try
             {
-                using (IDbConnection holding = DbProvider.OpenDbConnection())
+                using (IDbConnection connection = DbProvider.OpenDbConnection())
                 {
                     object pValue = ModelDefinition<T>.Definition.PrimaryKey.GetValue(item);
-                    holding.DeleteById<T>(pValue);
-                    System.Diagnostics.Debug.WriteLine(holding.GetLastSql());
+                    connection.DeleteById<T>(pValue);
+                    System.Diagnostics.Debug.WriteLine(connection.GetLastSql());
                     bRetVal = true;
                 }
             }
@@ -154,7 +153,7 @@ namespace KonsultApp.DataAccess
 
         public static List<UserRightsPerClass> PermissionPerClass(string className)
         {
-            List<RenlaLio.ApplicationObjects.UserRightsPerClass> allowedCombinations = new List<RenlaLio.ApplicationObjects.UserRightsPerClass>();
+            List<UserRightsPerClass> allowedCombinations = new List<UserRightsPerClass>();
 
             var type = Type.GetType(className);
             if (type != null)
@@ -163,14 +162,14 @@ namespace KonsultApp.DataAccess
 
                 foreach (object attrib in attribs)
                 {
-                    var attribute = attrib as ServiceStack.ServiceInterface.RequiredPermissionAttribute;
+                    var attribute = attrib as RequiredPermissionAttribute;
                     if (attribute != null)
                     {
                         foreach (string permission in attribute.RequiredPermissions)
                         {
-                            foreach (string methodList in attribute.ApplyTo.ToString().Split(','))
+                            foreach (string methodName in attribute.ApplyTo.ToString().Split(','))
                             {
-                                allowedCombinations.Add(new RenlaLio.ApplicationObjects.UserRightsPerClass(methodList.Trim(), permission));
+                                allowedCombinations.Add(new UserRightsPerClass(methodName.Trim(), permission));
                             }
                         }
                     }
