@@ -418,7 +418,6 @@ namespace KonsultApp
         /// </summary>
         private bool flagsurvey(string lsid)
         {
-            string mdtc = System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
             int sid = ncSystem.StrInt(lsid);
 
             SurveyUpdate surveyupdate = new SurveyUpdate {
@@ -438,8 +437,8 @@ namespace KonsultApp
             newSurveys[0].StartDate = DateTime.Now;
             // The fetched survey still holds its Id when it is passed to AddItem, so the result is
             // checked only for a nonzero Id.
-            Survey newprojs = WebserviceHelper.AddItem<Survey>(newSurveys[0]);
-            if (newprojs == null || newprojs.Id == 0)
+            Survey outsurvey = WebserviceHelper.AddItem<Survey>(newSurveys[0]);
+            if (outsurvey == null || outsurvey.Id == 0)
             {
                 MessageBox.Show("Cannot flag the survey as data saved?", "Error");
                 return false;

@@ -112,8 +112,7 @@ namespace KonsultApp
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            Instrument newitem, outitem;
-            newitem = new Instrument()
+            Instrument outitem = WebserviceHelper.AddItem<Instrument>(new Instrument()
             {
                 Id = m_editId == 0 ? (int?)null : m_editId,
                 InstrumentName = txtName.Text.Trim(),
@@ -122,9 +121,7 @@ namespace KonsultApp
                 ModelNumber = txtModel.Text,
                 DateCalibrated = dtCalibrated.Value.Date,
                 Note = txtNote.Text
-            };
-
-            outitem = WebserviceHelper.AddItem<Instrument>(newitem);
+            });
             if (outitem == null || outitem.Id == null)
             {
                 MessageBox.Show("Cannot save now", "Error");

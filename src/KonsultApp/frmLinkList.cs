@@ -150,8 +150,7 @@ namespace KonsultApp
             // The whole file is read at once; the count shown in the prompt leaves out the first
             // line, which the loop below skips as a header.
             string[] allLines = File.ReadAllLines(ifn);
-            int noItems = allLines.Length;
-            DialogResult dr = MessageBox.Show("Sure to import " + (noItems - 1).ToString() + " items to selected " + lList.Text + " ?", "IMPORT ITEMS", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult dr = MessageBox.Show("Sure to import " + (allLines.Length - 1).ToString() + " items to selected " + lList.Text + " ?", "IMPORT ITEMS", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (dr == DialogResult.No) return;
 
             int LID = ((itemData)lList.SelectedItem)._itemData;

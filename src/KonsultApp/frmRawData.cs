@@ -101,9 +101,9 @@ namespace KonsultApp
             var q = MessageBox.Show("Sure to update password for " + d.Username + "?", "UPDATE PASSWORD", MessageBoxButtons.YesNo,MessageBoxIcon.Question);
             // Answering No returns before anything is written.
             if (q == DialogResult.No) return;
-            var pwd = WebserviceHelper.AddItem<User>(d);
+            var outitem = WebserviceHelper.AddItem<User>(d);
             // A null result, or one whose Id is 0, counts as a failed write.
-            if (pwd == null || pwd.Id == 0)
+            if (outitem == null || outitem.Id == 0)
             {
                 MessageBox.Show("Cannot write to cloud?", "Error");
                 return;

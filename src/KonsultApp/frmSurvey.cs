@@ -242,7 +242,7 @@ namespace KonsultApp
             ncSystem.setgridAlignments(gItems, "CCLCLL");
             string[] names = { "Id", "IX", "Question", "Type", "Option", "Note" };
             int[] widths = { 50, 40, 250, 70, 170, 100 };
-            for (int i = 0; i < 6; i++)
+            for (int i = 0; i < names.Length; i++)
             {
                 gItems.Columns[i].Name = names[i];
                 gItems.Columns[i].Width = widths[i];

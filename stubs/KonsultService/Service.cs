@@ -171,9 +171,9 @@ namespace KonsultService
         JArray Table(string type)
         {
             JObject records = (JObject)data["records"];
-            var name = records.Properties().FirstOrDefault(p => p.Name.Equals(type, StringComparison.OrdinalIgnoreCase));
-            if (name == null) records[type] = new JArray();
-            return (JArray)records[name == null ? type : name.Name];
+            var entry = records.Properties().FirstOrDefault(p => p.Name.Equals(type, StringComparison.OrdinalIgnoreCase));
+            if (entry == null) records[type] = new JArray();
+            return (JArray)records[entry == null ? type : entry.Name];
         }
 
         public static JToken Field(JObject record, string name)
